@@ -1,0 +1,16 @@
+using UnityEngine;
+namespace UnitySampleAssets.Vehicles.Car
+{
+    public class ann2 : MonoBehaviour {
+        // Use this for initialization
+        void Start () {
+           // Needs a lightsc in the scene, or this throws on start.
+           FindObjectOfType<lightsc>().l2 =gameObject;
+        }
+        
+        // Update is called once per frame
+        void Update () {
+
+        }
+    }
+}
