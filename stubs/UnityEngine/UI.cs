@@ -11,7 +11,8 @@ namespace UnityEngine.UI
 	}
 	public class Image : Graphic
 	{
-		public float fillAmount = 1f;
+		float _fill = 1f;
+		public float fillAmount { get => _fill; set => _fill = Mathf.Clamp01(value); }
 		public Sprite sprite;
 	}
 	public class RawImage : Graphic

@@ -1,0 +1,214 @@
+// The start: builds one of the game's scenes, runs it and plays a player's typed acts, one per line.
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Program
+{
+	const string Usage = "commands: press NAME, release NAME, axis NAME VALUE, click LABEL, call OBJECT METHOD [ARG], "
+		+ "hit|enter|exit OBJECT TAG [NAME], wait SECONDS, show NAME, prefs KEY, quit";
+
+	public static int Main(string[] args)
+	{
+		int scene = Array.IndexOf(Scenes.Names, args.Length > 0 ? args[0] : "game");
+		if (scene < 0)
+		{
+			Console.WriteLine("unknown scene; scenes: " + string.Join(", ", Scenes.Names));
+			return 1;
+		}
+		PlayerPrefs.FilePath = Path.Combine(Environment.CurrentDirectory, "prefs.txt");
+		Engine.Output = Console.WriteLine;
+		Scenes.Register();
+		Engine.Scenes[scene]();
+		Engine.Run(1f);
+		string line;
+		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+		{
+			// Words; a name with spaces is written in double quotes ("Main Camera").
+			string[] w = Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
+			if (w.Length == 0)
+			{
+				continue;
+			}
+			try
+			{
+				Act(w, line.Trim());
+			}
+			catch (Exception e)
+			{
+				while (e is TargetInvocationException && e.InnerException != null)
+				{
+					e = e.InnerException;
+				}
+				Console.WriteLine("error: " + (e is ArgumentException ? e.Message : e.GetType().Name + ": " + e.Message + At(e)));
+			}
+		}
+		// Saves the prefs and sends OnApplicationQuit.
+		Engine.Quit();
+		return 0;
+	}
+
+	// Where a script threw: its first frame with a file line.
+	static string At(Exception e)
+	{
+		StackFrame f = new StackTrace(e, true).GetFrames().FirstOrDefault(x => x.GetFileLineNumber() > 0 && Path.GetFileName(x.GetFileName()) != "Program.cs");
+		return f == null ? "" : " at " + f.GetMethod().DeclaringType?.Name + "." + f.GetMethod().Name + " (" + Path.GetFileName(f.GetFileName()) + ":" + f.GetFileLineNumber() + ")";
+	}
+
+	static void Act(string[] w, string line)
+	{
+		string Arg(int i) => i < w.Length ? w[i] : throw new ArgumentException("missing argument; " + Usage);
+		float Num(int i) => float.Parse(Arg(i), CultureInfo.InvariantCulture);
+		switch (w[0])
+		{
+			case "press": Input.Press(Arg(1)); break;
+			case "release": Input.Release(Arg(1)); break;
+			case "axis": Input.SetAxis(Arg(1), Num(2)); break;
+			case "click": GUI.Click(Rest(line)); break;
+			case "call": Call(Find(Arg(1), false), Arg(2), w.Length > 3 ? w[3] : null); break;
+			case "hit":
+			case "enter":
+			case "exit": Touch(w[0], Find(Arg(1), false), Arg(2), w.Length > 3 ? w[3] : null); break;
+			case "wait": Engine.Run(Num(1)); return;
+			case "show": Show(Find(Rest(line), true)); return;
+			case "prefs": Console.WriteLine(Pref(Rest(line))); return;
+			default: throw new ArgumentException("unknown command " + w[0] + "; " + Usage);
+		}
+		// The act is seen by the next frame (button "Down"/"Up" states, OnGUI clicks).
+		Engine.Frame();
+	}
+
+	// The rest of the line after the command word, unquoted: a label, a name or a key with spaces.
+	static string Rest(string line)
+	{
+		string r = line.Substring(line.IndexOf(' ') + 1).Trim().Trim('"');
+		return r.Length > 0 && line.Contains(' ') ? r : throw new ArgumentException("missing argument; " + Usage);
+	}
+
+	// An active object by name, or by path ("Canvas/Menu/3"); show also finds inactive children.
+	static GameObject Find(string path, bool inactive)
+	{
+		string[] parts = path.Split('/');
+		GameObject g = GameObject.Find(parts[0]);
+		if (g == null && inactive)
+		{
+			g = Scenes.Roots.Where(r => r).Select(r => r.name == parts[0] ? r.transform : Child(r.transform, parts[0])).FirstOrDefault(t => t != null)?.gameObject;
+		}
+		for (int i = 1; g != null && i < parts.Length; i++)
+		{
+			g = g.transform.FindChild(parts[i])?.gameObject;
+		}
+		return g != null ? g : throw new ArgumentException("no object " + path);
+	}
+
+	static Transform Child(Transform t, string name)
+	{
+		for (int i = 0; i < t.childCount; i++)
+		{
+			Transform c = t.GetChild(i).name == name ? t.GetChild(i) : Child(t.GetChild(i), name);
+			if (c != null)
+			{
+				return c;
+			}
+		}
+		return null;
+	}
+
+	// A UI button's click: the named method, public or private, on the first component that has it.
+	static void Call(GameObject g, string method, string arg)
+	{
+		int n = arg == null ? 0 : 1;
+		foreach (Component c in g.GetComponentsInChildren<Component>(true).Where(c => c.gameObject == g))
+		{
+			MethodInfo m = null;
+			for (Type t = c.GetType(); m == null && t != null; t = t.BaseType)
+			{
+				m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == n);
+			}
+			if (m != null)
+			{
+				m.Invoke(c, n == 0 ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) });
+				return;
+			}
+		}
+		throw new ArgumentException("no method " + method + " with " + n + " argument(s) on " + g.name);
+	}
+
+	// A contact the physics would find: the named object when it exists with that tag, else a
+	// temporary one with the tag and a collider (a trigger for enter/exit), put away afterwards.
+	static void Touch(string verb, GameObject target, string tag, string name)
+	{
+		bool trigger = verb != "hit";
+		GameObject other = name != null ? GameObject.Find(name) : null;
+		Collider col = other != null && other.tag == tag
+			? other.GetComponentsInChildren<Collider>().Where(c => c.gameObject == other).OrderBy(c => c.isTrigger != trigger).FirstOrDefault()
+			: null;
+		bool temp = col == null;
+		if (temp)
+		{
+			other = new GameObject(name ?? "other");
+			other.tag = tag;
+			other.transform.position = target.transform.position;
+			var box = other.AddComponent<BoxCollider>();
+			box.isTrigger = trigger;
+			box.size = new Vector3(2f, 2f, 2f);
+			col = box;
+		}
+		if (trigger)
+		{
+			target.SendMessage(verb == "enter" ? "OnTriggerEnter" : "OnTriggerExit", col);
+		}
+		else
+		{
+			target.SendMessage("OnCollisionEnter", new Collision(col, new Vector3(0f, 0f, 10f)));
+		}
+		// Kept (inactive) rather than destroyed: a crash keeps reading the other car's transform.
+		if (temp && other)
+		{
+			other.SetActive(false);
+		}
+	}
+
+	static void Show(GameObject g)
+	{
+		if (g.GetComponent<Text>() != null)
+		{
+			Console.WriteLine(g.GetComponent<Text>().text);
+		}
+		else if (g.GetComponent<TextMesh>() != null)
+		{
+			Console.WriteLine(g.GetComponent<TextMesh>().text);
+		}
+		else
+		{
+			Animator anim = g.GetComponent<Animator>();
+			Console.WriteLine("active=" + g.activeSelf + " position=" + g.transform.position + " rotation=" + g.transform.eulerAngles
+				+ (anim != null ? " state=" + (anim.state ?? "(none)") : ""));
+		}
+	}
+
+	// A saved value, whichever of string, int or float it was saved as.
+	static string Pref(string key)
+	{
+		if (!PlayerPrefs.HasKey(key))
+		{
+			return "(not set)";
+		}
+		if (PlayerPrefs.GetString(key, null) != null)
+		{
+			return PlayerPrefs.GetString(key);
+		}
+		if (PlayerPrefs.GetInt(key, 0) == PlayerPrefs.GetInt(key, 1))
+		{
+			return PlayerPrefs.GetInt(key).ToString(CultureInfo.InvariantCulture);
+		}
+		return PlayerPrefs.GetFloat(key).ToString(CultureInfo.InvariantCulture);
+	}
+}
