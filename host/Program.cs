@@ -30,15 +30,13 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 		{
-			// Words; a name with spaces is written in double quotes ("Main Camera").
-			string[] w = Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
-			if (w.Length == 0)
-			{
-				continue;
-			}
 			try
 			{
-				Act(w, line.Trim());
+				string result = Do(line);
+				if (result != null)
+				{
+					Console.WriteLine(result);
+				}
 			}
 			catch (Exception e)
 			{
@@ -61,7 +59,15 @@ public static class Program
 		return f == null ? "" : " at " + f.GetMethod().DeclaringType?.Name + "." + f.GetMethod().Name + " (" + Path.GetFileName(f.GetFileName()) + ":" + f.GetFileLineNumber() + ")";
 	}
 
-	static void Act(string[] w, string line)
+	/// <summary>One typed line; returns what show and prefs print. The tests play the same lines.</summary>
+	public static string Do(string line)
+	{
+		// Words; a name with spaces is written in double quotes ("Main Camera").
+		string[] w = Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
+		return w.Length == 0 ? null : Act(w, line.Trim());
+	}
+
+	static string Act(string[] w, string line)
 	{
 		string Arg(int i) => i < w.Length ? w[i] : throw new ArgumentException("missing argument; " + Usage);
 		float Num(int i) => float.Parse(Arg(i), CultureInfo.InvariantCulture);
@@ -75,13 +81,14 @@ public static class Program
 			case "hit":
 			case "enter":
 			case "exit": Touch(w[0], Find(Arg(1), false), Arg(2), w.Length > 3 ? w[3] : null); break;
-			case "wait": Engine.Run(Num(1)); return;
-			case "show": Show(Find(Rest(line), true)); return;
-			case "prefs": Console.WriteLine(Pref(Rest(line))); return;
+			case "wait": Engine.Run(Num(1)); return null;
+			case "show": return Show(Find(Rest(line), true));
+			case "prefs": return Pref(Rest(line));
 			default: throw new ArgumentException("unknown command " + w[0] + "; " + Usage);
 		}
 		// The act is seen by the next frame (button "Down"/"Up" states, OnGUI clicks).
 		Engine.Frame();
+		return null;
 	}
 
 	// The rest of the line after the command word, unquoted: a label, a name or a key with spaces.
@@ -176,22 +183,19 @@ public static class Program
 		}
 	}
 
-	static void Show(GameObject g)
+	static string Show(GameObject g)
 	{
 		if (g.GetComponent<Text>() != null)
 		{
-			Console.WriteLine(g.GetComponent<Text>().text);
+			return g.GetComponent<Text>().text;
 		}
-		else if (g.GetComponent<TextMesh>() != null)
+		if (g.GetComponent<TextMesh>() != null)
 		{
-			Console.WriteLine(g.GetComponent<TextMesh>().text);
+			return g.GetComponent<TextMesh>().text;
 		}
-		else
-		{
-			Animator anim = g.GetComponent<Animator>();
-			Console.WriteLine("active=" + g.activeSelf + " position=" + g.transform.position + " rotation=" + g.transform.eulerAngles
-				+ (anim != null ? " state=" + (anim.state ?? "(none)") : ""));
-		}
+		Animator anim = g.GetComponent<Animator>();
+		return "active=" + g.activeSelf + " position=" + g.transform.position + " rotation=" + g.transform.eulerAngles
+			+ (anim != null ? " state=" + (anim.state ?? "(none)") : "");
 	}
 
 	// A saved value, whichever of string, int or float it was saved as.

@@ -545,7 +545,9 @@ public static class Scenes
 		pool.poolName = name;
 		foreach (Transform p in prefabs)
 		{
-			pool.AddPrefab(p);
+			// Bullets are made ahead, as the pool's preload does: bulletsc.OnSpawned needs the Start
+			// that its Awake invokes 0.05 s later.
+			pool.AddPrefab(p, p.name == "bullet" ? 5 : 0);
 		}
 	}
 }
