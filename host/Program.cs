@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.EventSystems;
 
 public static class Program
 {
@@ -76,7 +77,7 @@ public static class Program
 			case "press": Input.Press(Arg(1)); break;
 			case "release": Input.Release(Arg(1)); break;
 			case "axis": Input.SetAxis(Arg(1), Num(2)); break;
-			case "click": GUI.Click(Rest(line)); break;
+			case "click": Click(Rest(line)); break;
 			case "call": Call(Find(Arg(1), false), Arg(2), w.Length > 3 ? w[3] : null); break;
 			case "hit":
 			case "enter":
@@ -89,6 +90,18 @@ public static class Program
 		// The act is seen by the next frame (button "Down"/"Up" states, OnGUI clicks).
 		Engine.Frame();
 		return null;
+	}
+
+	// An OnGUI button, or a button of the rate popup while it is shown.
+	static void Click(string label)
+	{
+		MNRateUsPopup p = MNRateUsPopup.Shown;
+		if (p != null && (label == p.rate || label == p.decline || label == p.remind))
+		{
+			MNRateUsPopup.Answer(label == p.rate ? MNDialogResult.RATED : label == p.decline ? MNDialogResult.DECLINED : MNDialogResult.REMIND);
+			return;
+		}
+		GUI.Click(label);
 	}
 
 	// The rest of the line after the command word, unquoted: a label, a name or a key with spaces.
@@ -137,16 +150,20 @@ public static class Program
 			for (Type t = c.GetType(); m == null && t != null; t = t.BaseType)
 			{
 				m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == n);
+					.FirstOrDefault(x => x.Name == method && (x.GetParameters().Length == n || n == 0 && Pointer(x)));
 			}
 			if (m != null)
 			{
-				m.Invoke(c, n == 0 ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) });
+				m.Invoke(c, Pointer(m) ? new object[] { new PointerEventData(EventSystem.current) }
+					: n == 0 ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) });
 				return;
 			}
 		}
 		throw new ArgumentException("no method " + method + " with " + n + " argument(s) on " + g.name);
 	}
+
+	// A pointer handler (OnPointerClick): the click the event system would pass it.
+	static bool Pointer(MethodInfo m) => m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(PointerEventData);
 
 	// A contact the physics would find: the named object when it exists with that tag, else a
 	// temporary one with the tag and a collider (a trigger for enter/exit), put away afterwards.
@@ -185,17 +202,32 @@ public static class Program
 
 	static string Show(GameObject g)
 	{
+		// A text switched off (another language's, say) is marked, as the player does not see it.
+		string hidden = g.activeSelf ? "" : "(hidden) ";
 		if (g.GetComponent<Text>() != null)
 		{
-			return g.GetComponent<Text>().text;
+			return hidden + g.GetComponent<Text>().text;
 		}
 		if (g.GetComponent<TextMesh>() != null)
 		{
-			return g.GetComponent<TextMesh>().text;
+			return hidden + g.GetComponent<TextMesh>().text;
+		}
+		if (g.GetComponent<GUIText>() != null)
+		{
+			return hidden + g.GetComponent<GUIText>().text;
 		}
 		Animator anim = g.GetComponent<Animator>();
 		return "active=" + g.activeSelf + " position=" + g.transform.position + " rotation=" + g.transform.eulerAngles
-			+ (anim != null ? " state=" + (anim.state ?? "(none)") : "");
+			+ (anim != null ? " state=" + (anim.state ?? "(none)") : "")
+			+ (g.GetComponent<Slider>() != null ? " value=" + g.GetComponent<Slider>().value.ToString("0.###", CultureInfo.InvariantCulture) : "")
+			+ (g.GetComponent<Button>() != null ? " interactable=" + g.GetComponent<Button>().interactable : "")
+			// UI hidden by a zero scale (the run's HUD, the results panel).
+			+ (g.transform.localScale != Vector3.one ? " scale=" + g.transform.localScale : "")
+			+ (g.GetComponent<Light>() != null ? " intensity=" + g.GetComponent<Light>().intensity.ToString("0.###", CultureInfo.InvariantCulture) + " shadows=" + g.GetComponent<Light>().shadows : "")
+			+ (g.GetComponent<Camera>() != null ? " occlusionCulling=" + g.GetComponent<Camera>().useOcclusionCulling : "")
+			+ (g.GetComponent<EventSystem>() != null ? " selected=" + (g.GetComponent<EventSystem>().currentSelectedGameObject ? g.GetComponent<EventSystem>().currentSelectedGameObject.name : "(none)") : "")
+			// Scripts and effects switched off (a camera effect, say).
+			+ string.Concat(g.GetComponentsInChildren<Behaviour>(true).Where(b => b.gameObject == g && !b.enabled).Select(b => " off=" + b.GetType().Name));
 	}
 
 	// A saved value, whichever of string, int or float it was saved as.

@@ -163,6 +163,8 @@ public static class Scenes
 		// The world the scripts touch.
 		var roads = Obj("RoadsMove", null);
 		Obj("road", roads.transform, typeof(roadmover));
+		Obj("wind", null, typeof(movewind));
+		Obj("mill", null, typeof(millsc));
 		Obj("roads0", Obj("NewRoads", null).transform);
 		Obj("THREEMESH1", null, typeof(TextMesh));
 		Obj("Gate", null, typeof(Animator));
@@ -204,7 +206,15 @@ public static class Scenes
 		var bottom = UI("bottom", menu).transform;
 		UI("Image1", bottom, typeof(Animator));
 		var p7 = UI("7", menu).transform;
-		UIs(UI("OPLO", p7).transform, new[] { "Slidersfx", "Slidersfx1" }, typeof(Slider));
+		// The volume sliders (music, sound effects), full at first, each with its value label (slidersc).
+		Transform oplo = UI("OPLO", p7).transform;
+		for (int i = 0; i < 2; i++)
+		{
+			var vol = UI(i == 0 ? "Slidersfx" : "Slidersfx1", oplo, typeof(Slider), typeof(slidersc));
+			UI("Text", vol.transform, typeof(Text));
+			C<Slider>(vol).value = 1f;
+			C<slidersc>(vol).mn = i;
+		}
 		UIs(canvas.transform, new[] { "help1", "help2", "help3" });
 		var screen = UI("VideoScreen", canvas.transform, typeof(RawImage));
 
@@ -288,6 +298,8 @@ public static class Scenes
 	static void GameMenu(menuman mm, Transform menu, Transform p1, Transform bottom, Transform hud, Transform canvas2, Transform pan1)
 	{
 		Obj("Steam", null, typeof(steamsc));
+		// The Notifications plug-in's OnGUI buttons "Achievement" and "Message".
+		Obj("NotificationTest", null, typeof(NotificationTest));
 		Obj("menucar", Obj("char2", null, typeof(drivearound)).transform);
 		Obj("IAP", null, typeof(CompleteProject.Purchaser));
 		UI("Btitle", menu);
@@ -398,6 +410,15 @@ public static class Scenes
 		UI("LEVELind", hud, typeof(Text));
 		UIs(hud, new[] { "tohide", "bg_gp" });
 		UIs(hud, new[] { "PauseButton", "skipButton", "heartB", "shotB" }, typeof(Image));
+		UI("timescale", hud, typeof(Text), typeof(timescalesc));
+		UI("talk", hud, typeof(Text), typeof(talksc));
+		// The rear-view mirror (a camera) and its button.
+		Obj("RearView", null, typeof(Camera));
+		UI("mirror", hud, typeof(Image), typeof(button_mirror));
+		// The touch controls: on phones only.
+		var touch = UI("touch", hud).AddComponent<PlatformHandler>();
+		touch.plat1 = RuntimePlatform.Android;
+		touch.plat2 = RuntimePlatform.IPhonePlayer;
 		UI("bluep1", canvas2, typeof(Animator));
 		foreach (string nn in powers)
 		{
@@ -439,8 +460,9 @@ public static class Scenes
 	// The benchmark scene: benchmanager switches the light, the canvases and the camera animation.
 	static void BenchScene()
 	{
-		Obj("Main Camera", null, typeof(Camera), typeof(Animator)).tag = "MainCamera";
-		Obj("Directional light", null, typeof(Light), typeof(lightsc));
+		Obj("Main Camera", null, typeof(Camera), typeof(Animator), typeof(Bloom)).tag = "MainCamera";
+		// Shadows, occlusion culling and bloom all start on.
+		Obj("Directional light", null, typeof(Light), typeof(lightsc)).GetComponent<Light>().shadows = LightShadows.Hard;
 		UI("Canvas", null);
 		UI("Canvas2", null);
 		Obj("bench", null, typeof(benchmanager));
@@ -471,11 +493,25 @@ public static class Scenes
 		}
 		UIs(right, new[] { "Text4", "check" }, typeof(Text));
 		UI("Unlock", right, typeof(Button));
+		// The store's item buttons in a column on the left, each with its level label; the next-run
+		// items (41-43) are locked once bought (tempweap).
 		Transform left = UI("PanelLeft", canvas).transform;
-		foreach (string nn in new[] { "11", "12", "13", "21", "22", "23", "31", "32", "33", "41", "42", "43", "51", "52", "53" })
+		string[] items = { "11", "12", "13", "21", "22", "23", "31", "32", "33", "41", "42", "43", "51", "52", "53" };
+		for (int i = 0; i < items.Length; i++)
 		{
-			UI("p", UI("st1_Button" + nn, left, typeof(Button)).transform, typeof(Text));
+			var b = UI("st1_Button" + items[i], left, typeof(Image), typeof(Button));
+			b.transform.localPosition = new Vector3(-700f, 350f - 50f * i, 0f);
+			((RectTransform)b.transform).sizeDelta = new Vector2(160f, 50f);
+			UI("p", b.transform, typeof(Text)).GetComponent<Text>().raycastTarget = false;
+			if (items[i][0] == '4')
+			{
+				b.AddComponent<tempweap>().prefa = "unlocked" + items[i];
+			}
 		}
+		// The gamepad cursor over the canvas; it selects what it points at.
+		Obj("EventSystem", null, typeof(EventSystem));
+		Obj("UI_Cam", null, typeof(Camera));
+		UI("cursor", canvas, typeof(cursormove));
 		UI("powerPan", canvas, typeof(Animator));
 		UI("HUD", UI("Canvas2", null).transform);
 		Obj("EMTransition - Color", null, typeof(EMTransition));
@@ -536,6 +572,7 @@ public static class Scenes
 		Obj("smoke", burning.transform, typeof(ParticleSystem));
 		burning.SetActive(false);
 		Obj("aura", t).tag = "aura";
+		Obj("siren", t, typeof(Light), typeof(blink_light));
 		return t;
 	}
 

@@ -127,6 +127,10 @@ public partial class menuman : MonoBehaviour
 				MenuM.FindChild (pg).gameObject.SetActive (pg == n);
 			}
 			MenuM.FindChild (n).gameObject.SetActive (true);
+			// The options page shows the current quality and resolution.
+			if (n == "7") {
+				doop ();
+			}
 		}
 	}
 

@@ -380,7 +380,7 @@ public partial class menuman : MonoBehaviour
 
         // Recomputed from the per-stage values on every call, so this stat is overwritten, not
         // accumulated.
-        PlayerPrefs.SetInt("skyline 01", PlayerPrefs.GetInt("skyline sub1 21", 0) + PlayerPrefs.GetInt("skyline sub1 22", 0) + PlayerPrefs.GetInt("skyline sub1 23", 0) + PlayerPrefs.GetInt("skyline sub1 31", 0) + PlayerPrefs.GetInt("skyline sub1 33", 0) + PlayerPrefs.GetInt("skyline sub1 33", 0) + PlayerPrefs.GetInt("skyline sub1 41", 0) + PlayerPrefs.GetInt("skyline sub1 42", 0) + PlayerPrefs.GetInt("skyline sub1 43", 0));
+        PlayerPrefs.SetInt("skyline 01", PlayerPrefs.GetInt("skyline sub1 21", 0) + PlayerPrefs.GetInt("skyline sub1 22", 0) + PlayerPrefs.GetInt("skyline sub1 23", 0) + PlayerPrefs.GetInt("skyline sub1 31", 0) + PlayerPrefs.GetInt("skyline sub1 33", 0) + PlayerPrefs.GetInt("skyline sub1 32", 0) + PlayerPrefs.GetInt("skyline sub1 41", 0) + PlayerPrefs.GetInt("skyline sub1 42", 0) + PlayerPrefs.GetInt("skyline sub1 43", 0));
         // The stats below add this run's totals to the stored ones. A missing key counts as 0, so
         // the first run stores just this run's value.
         PlayerPrefs.SetInt("skyline 02", PlayerPrefs.GetInt("skyline 02", 0) + myMan.currdead);
@@ -400,8 +400,8 @@ public partial class menuman : MonoBehaviour
         PlayerPrefs.SetInt("skyline 05", PlayerPrefs.GetInt("skyline 05", 0) + myMan.tunnels);
         PlayerPrefs.SetInt("skyline 20", PlayerPrefs.GetInt("skyline 20", 0) + myMan.tunnels);
         PlayerPrefs.SetInt("skyline 06", PlayerPrefs.GetInt("skyline 06", 0) + myMan.ulskid);
-        PlayerPrefs.SetInt("skyline 07", PlayerPrefs.GetInt("skyline 07", 0) + FindObjectOfType<timesc>().t.Seconds);
-        PlayerPrefs.SetInt("skyline 19", PlayerPrefs.GetInt("skyline 19", 0) + FindObjectOfType<timesc>().t.Seconds);
+        PlayerPrefs.SetInt("skyline 07", PlayerPrefs.GetInt("skyline 07", 0) + (int)FindObjectOfType<timesc>().t.TotalSeconds);
+        PlayerPrefs.SetInt("skyline 19", PlayerPrefs.GetInt("skyline 19", 0) + (int)FindObjectOfType<timesc>().t.TotalSeconds);
         // Adds 1 per call, so this counts how many times the unlock check has run.
         PlayerPrefs.SetInt("skyline 08", PlayerPrefs.GetInt("skyline 08", 0) + 1);
         PlayerPrefs.SetInt("skyline 18", PlayerPrefs.GetInt("skyline 18", 0) + 1);

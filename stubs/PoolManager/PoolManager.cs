@@ -116,8 +116,17 @@ namespace PathologicalGames
 		{
 			spawned.Add(inst);
 			lives[inst] = ++spawns;
-			inst.SendMessage("OnSpawned");
+			Broadcast(inst, "OnSpawned");
 			return inst;
+		}
+
+		// The instance and its active children get the message, as the plug-in broadcasts it.
+		static void Broadcast(Transform inst, string message)
+		{
+			foreach (Transform t in inst.GetComponentsInChildren<Transform>())
+			{
+				t.SendMessage(message);
+			}
 		}
 
 		public void Despawn(Transform inst)
@@ -127,7 +136,7 @@ namespace PathologicalGames
 				return;
 			}
 			idle.Add(inst);
-			inst.SendMessage("OnDespawned");
+			Broadcast(inst, "OnDespawned");
 			inst.gameObject.SetActive(false);
 		}
 

@@ -1,4 +1,4 @@
-// Stand-in for Stan's Assets Mobile Native Popups: the rate popup waits for an answer from the host or a test; the preloader shows nothing.
+// Stand-in for Stan's Assets Mobile Native Popups: the rate popup is logged when shown and waits for an answer from the host or a test; the preloader shows nothing.
 using UnityEngine;
 
 public enum MNDialogResult {
@@ -50,6 +50,7 @@ public class MNRateUsPopup : MNPopup {
 
 	public void Show() {
 		Shown = this;
+		Debug.Log(title + " " + message + " [" + rate + "] [" + decline + "] [" + remind + "]");
 	}
 
 	// Host/test side: closes the shown popup with the player's choice (REMIND calls no listener).

@@ -150,7 +150,7 @@ namespace UnityEngine
 			pendingAwake.Clear(); pendingStart.Clear(); pendingDestroy.Clear();
 			loading = 0; pendingLevel = null; fixedAccum = 0f; frameCount = 0;
 			Time.Reset(); Input.Reset(); GUI.clicks.Clear(); PlayerPrefs.Reset(); Resources.Reset();
-			Screen.Reset(); QualitySettings.level = 3; Application.platform = RuntimePlatform.WindowsPlayer;
+			Screen.Reset(); QualitySettings.level = 1; Application.platform = RuntimePlatform.WindowsPlayer;
 			Random.rng = new System.Random(1);
 			Logs.Clear(); Errors.Clear();
 			Resetting?.Invoke();

@@ -183,8 +183,9 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		public static readonly string[] names = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
-		internal static int level = 3;
+		// The game's project has three levels (menuman's labels LOW, DEFAULT, HIGH), not Unity's six.
+		public static readonly string[] names = { "Low", "Default", "High" };
+		internal static int level = 1;
 		public static int GetQualityLevel() => level;
 		public static void SetQualityLevel(int index) => level = Mathf.Clamp(index, 0, names.Length - 1);
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges) => SetQualityLevel(index);

@@ -7,6 +7,7 @@ namespace UnityEngine.UI
 	{
 		public Color color = Color.white;
 		public float alpha = 1f;
+		public bool raycastTarget = true;
 		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { this.alpha = alpha; }
 	}
 	public class Image : Graphic
@@ -61,13 +62,31 @@ namespace UnityEngine.EventSystems
 		public GameObject gameObject { get; set; }
 	}
 
-	/// <summary>Keeps the selected object; raycasts find nothing, as nothing is laid out on a screen.</summary>
+	/// <summary>Keeps the selected object; raycasts hit the UI graphics laid out at the point.</summary>
 	public class EventSystem : Behaviour
 	{
 		public static EventSystem current => Object.FindObjectOfType<EventSystem>();
 		public GameObject currentSelectedGameObject { get; private set; }
 		public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
-		public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) { }
+
+		/// <summary>The active graphics whose rectangle, at their place and scale, holds the point; the one drawn last (on top) first.</summary>
+		public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
+		{
+			foreach (var g in Engine.SceneObjects())
+				if (g.transform.parent == null) Hit(g.transform, eventData.position, raycastResults);
+			raycastResults.Reverse();
+		}
+
+		static void Hit(Transform t, Vector2 p, List<RaycastResult> hits)
+		{
+			if (!t.gameObject.activeSelf) return;
+			var r = t as RectTransform;
+			var gr = t.GetComponent<UI.Graphic>();
+			if (r != null && gr != null && gr.enabled && gr.raycastTarget
+				&& Mathf.Abs(p.x - r.position.x) <= r.sizeDelta.x * Mathf.Abs(r.lossyScale.x) / 2 && Mathf.Abs(p.y - r.position.y) <= r.sizeDelta.y * Mathf.Abs(r.lossyScale.y) / 2)
+				hits.Add(new RaycastResult { gameObject = t.gameObject });
+			for (int i = 0; i < t.childCount; i++) Hit(t.GetChild(i), p, hits);
+		}
 	}
 }
 

@@ -291,18 +291,6 @@ namespace UnitySampleAssets.Vehicles.Car
 				if (Input.GetButton ("AltStandoff") || Input.GetButton ("menuOK") || Input.GetButton ("Space")) {
 					v = 1f;
 				}
-				if (Input.GetButtonDown ("Powerup") || Input.GetButtonDown ("Powerup2")) {
-					if (myMan.currPow == 0) {
-						mmm.handleb ("power1");
-					} else if (myMan.currPow == 1) {
-
-						if (mmm.occP1 == false) {
-							mmm.handleb ("power1");
-						} else {
-							mmm.handleb ("power2");
-						}
-					}
-				}
 
 
 				car.Move (rh, v);

@@ -1,0 +1,165 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class OtherTests
+{
+	static float Offset(Transform notice) => notice.GetComponent<NotificationController>().text.pixelOffset.y;
+
+	[Fact]
+	public void NoticesStackAndGoAfterTheirTimeAndPooledNoticeAndTalkShowText()
+	{
+		Play.Scene();
+		Play.Do("click Achievement");
+		Play.Do("wait 2");
+		Play.Do("click Message");
+		Play.Do("wait 1.5");
+		Transform engine = GameObject.Find("NotificationEngine").transform;
+		Assert.Equal(2, engine.childCount);
+		// The newest on top, the older one slot lower (32 pixels).
+		Assert.Equal(-35f, Offset(engine.GetChild(0)), 0);
+		Assert.Equal(-3f, Offset(engine.GetChild(1)), 0);
+		Assert.Equal("Achievement Unlocked: 500 Points", Play.Do("show NotificationEngine/Notification(Clone)/text"));
+		// 5 s shown, 1 s fading: the first goes and the second moves up.
+		Play.Do("wait 3.5");
+		Assert.Equal("Notifications are easy", Play.Do("show NotificationEngine/Notification(Clone)/text"));
+		Assert.Equal(-3f, Offset(engine.GetChild(0)), 0);
+		Play.Do("wait 2");
+		Assert.Equal(0, engine.childCount);
+
+		Play.Do("call menu NCU");
+		Assert.Contains("state=notify", Play.Do("show mynotification(Clone)"));
+		Assert.Equal("New Car Unlocked!", Play.Do("show mynotification(Clone)/en"));
+		Play.Do("call talk doer Hello");
+		Assert.Equal("Hello", Play.Do("show talk"));
+		Play.Do("wait 1.1");
+		Assert.Equal("", Play.Do("show talk"));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void HanderStartsTheRunRunsTheStoreAndReloadsScenes()
+	{
+		Play.Scene(Scenes.Hander);
+		Play.Do("call buttons handle start");
+		Assert.StartsWith("active=False", Play.Do("show RoadsMove"));
+		Assert.Contains("scale=(0.0, 0.0, 0.0)", Play.Do("show menuPanel"));
+		Assert.DoesNotContain("scale=", Play.Do("show HUD"));
+		Play.Do("call buttons handle storein");
+		Assert.EndsWith("state=endPanelGoLeft", Play.Do("show endPanel"));
+		Assert.EndsWith("state=endPanelComeRight", Play.Do("show storePanel"));
+		Play.Do("call buttons store1 11");
+		Assert.Equal("Tank", Play.Do("show TextTitle"));
+		Play.Do("call buttons buybutt 1");
+		Assert.Equal("100", Play.Do("prefs st_11"));
+		Assert.Equal("1/9", Play.Do("show st1_Button11/p"));
+		Assert.Equal("2 JD", Play.Do("show PanelRight/Text1/buy/p"));
+		Play.Do("call buttons handle backstore");
+		Assert.EndsWith("state=endPanelComeLeft", Play.Do("show endPanel"));
+		Assert.EndsWith("state=endPanelGoRight", Play.Do("show storePanel"));
+
+		// Retry reloads this scene straight into the run; reset loads the game scene.
+		Play.Do("call buttons handle retry");
+		Play.Do("wait 1");
+		Assert.StartsWith("active=False", Play.Do("show RoadsMove"));
+		Assert.Equal("0", Play.Do("prefs docont"));
+		Play.Do("call buttons handle reset");
+		Play.Do("wait 1");
+		Assert.Equal("01/25", Play.Do("show unlohow"));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void BenchButtonsToggleShadowsCullingAndSwitchBloomOffOnce()
+	{
+		Play.Scene(Scenes.Bench);
+		Assert.EndsWith("shadows=Hard", Play.Do("show \"Directional light\""));
+		Assert.EndsWith("occlusionCulling=True", Play.Do("show \"Main Camera\""));
+		Play.Do("call bench butt shadows");
+		Play.Do("call bench butt culling");
+		Play.Do("call bench butt bloom");
+		Assert.EndsWith("shadows=None", Play.Do("show \"Directional light\""));
+		Assert.EndsWith("occlusionCulling=False off=Bloom", Play.Do("show \"Main Camera\""));
+		Play.Do("call bench butt shadows");
+		Play.Do("call bench butt culling");
+		Play.Do("call bench butt bloom");
+		Assert.EndsWith("shadows=Hard", Play.Do("show \"Directional light\""));
+		Assert.EndsWith("occlusionCulling=True off=Bloom", Play.Do("show \"Main Camera\""));
+	}
+
+	[Fact]
+	public void RoadsWrapWindWandersInItsBoxMillTurnsPoliceLightBlinks()
+	{
+		Play.Scene();
+		Assert.Contains("position=(0.0, 0.0, -37.5)", Play.Do("show road"));
+		Play.Do("wait 1");
+		Assert.Contains("position=(0.0, 0.0, -75.0)", Play.Do("show road"));
+		// Past -104.7 the road jumps to 164.3 and goes on.
+		Play.Do("wait 1.8");
+		Assert.Contains("position=(0.0, 0.0, 126.8)", Play.Do("show road"));
+		Assert.Contains("0.0, 190.0)", Play.Do("show mill"));
+		Play.Do("wait 10");
+		Vector3 w = GameObject.Find("wind").transform.position;
+		Assert.NotEqual(Vector3.zero, w);
+		Assert.True(w.x >= -200f && w.x <= 300f && w.z >= -300f && w.z <= 170f && w.y == 0f);
+
+		Play.Do("call menu handleb retry2");
+		Play.Do("wait 6");
+		string a = Play.Do("show CarAI(Clone)/siren");
+		Play.Do("wait 0.3");
+		string b = Play.Do("show CarAI(Clone)/siren");
+		Assert.NotEqual(a.Contains("intensity=0 "), b.Contains("intensity=0 "));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void UIHelpersTimeScaleMirrorPlatformWeaponLockAndCursor()
+	{
+		Play.Scene();
+		Assert.Equal("1", Play.Do("show timescale"));
+		Play.Do("call menu handleb retry2");
+		Play.Do("wait 1");
+		Play.Do("call menu handleb pause");
+		Assert.Equal("0", Play.Do("show timescale"));
+		Play.Do("call mirror OnPointerClick");
+		Assert.StartsWith("active=False", Play.Do("show RearView"));
+		Play.Do("call mirror OnPointerClick");
+		Assert.StartsWith("active=True", Play.Do("show RearView"));
+		// The touch controls are for phones; this is the desktop build.
+		Assert.StartsWith("active=False", Play.Do("show touch"));
+
+		// Buying a next-run item locks its button when the scene comes back.
+		Play.Scene(Scenes.Hander);
+		Play.Do("call buttons handle storein");
+		Play.Do("call buttons store1 41");
+		Play.Do("call buttons buybutt 4");
+		Assert.Equal("100", Play.Do("prefs st_41"));
+		Play.Do("call buttons handle retry");
+		Play.Do("wait 0.1");
+		Assert.EndsWith("interactable=False", Play.Do("show st1_Button41"));
+		Assert.EndsWith("interactable=True", Play.Do("show st1_Button42"));
+
+		// The gamepad cursor goes left onto the middle store button, then up two.
+		Play.Do("axis cursorX -1");
+		Play.Do("wait 0.8");
+		Play.Do("axis cursorX 0");
+		Assert.Contains("position=(-710.5, 0.0, 0.0)", Play.Do("show cursor"));
+		Assert.EndsWith("selected=st1_Button32", Play.Do("show EventSystem"));
+		Play.Do("axis cursorY -1");
+		Play.Do("wait 0.15");
+		Play.Do("axis cursorY 0");
+		Assert.EndsWith("selected=st1_Button22", Play.Do("show EventSystem"));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void PlatformOnlyObjectsShowOnTheirPlatform()
+	{
+		Engine.Reset();
+		Application.platform = RuntimePlatform.Android;
+		Scenes.Register();
+		Engine.Scenes[Scenes.Game]();
+		Engine.Run(1f);
+		Assert.StartsWith("active=True", Play.Do("show touch"));
+	}
+}
