@@ -18,7 +18,7 @@ namespace UnityEngine
 		static List<Component> pendingAwake = new List<Component>();
 		static readonly List<Component> pendingStart = new List<Component>();
 		static readonly List<(Object obj, float due)> pendingDestroy = new List<(Object, float)>();
-		static int loading, fixedSteps, invokeSeq;
+		static int loading, invokeSeq;
 		static int? pendingLevel;
 		static float fixedAccum;
 
@@ -47,12 +47,10 @@ namespace UnityEngine
 		public static void Frame(float dt = 1f / 60f)
 		{
 			frameCount++;
-			Time.unscaledDeltaTime = dt;
 			float delta = dt * Time.timeScale;
 			Time.deltaTime = delta;
 			Time.time += delta;
 			Time.timeSinceLevelLoad += delta;
-			Time.unscaledTime += dt;
 			RunStarts();
 			fixedAccum += delta;
 			for (int steps = 0; Time.fixedDeltaTime > 0f && fixedAccum >= Time.fixedDeltaTime; steps++)
@@ -60,9 +58,7 @@ namespace UnityEngine
 				if (steps == 20) { fixedAccum = 0f; break; }
 				fixedAccum -= Time.fixedDeltaTime;
 				Time.deltaTime = Time.fixedDeltaTime;
-				fixedSteps++;
 				Each("FixedUpdate");
-				Resume(3);
 			}
 			Time.deltaTime = delta;
 			Each("Update");
@@ -406,14 +402,13 @@ namespace UnityEngine
 			{
 				case WaitForSeconds w: co.kind = 1; co.until = Time.time + w.seconds; break;
 				case WaitForEndOfFrame _: co.kind = 2; break;
-				case WaitForFixedUpdate _: co.kind = 3; co.frame = fixedSteps; break;
 				case Coroutine c: co.kind = 4; co.inner = c; break;
 				case IEnumerator e: co.kind = 4; co.inner = StartCoroutine(co.owner, e); break;
 				default: co.kind = 0; break;
 			}
 		}
 
-		/// <summary>phase 0: after Update; 2: end of frame; 3: after a FixedUpdate step.</summary>
+		/// <summary>phase 0: after Update; 2: end of frame.</summary>
 		static void Resume(int phase)
 		{
 			foreach (var co in coroutines.ToArray())
@@ -426,7 +421,6 @@ namespace UnityEngine
 					case 0: ready = phase == 0 && co.frame < frameCount; break;
 					case 1: ready = phase == 0 && co.frame < frameCount && Time.time >= co.until; break;
 					case 2: ready = phase == 2; break;
-					case 3: ready = phase == 3 && co.frame < fixedSteps; break;
 					default: ready = phase == 0 && (co.inner == null || co.inner.done); break;
 				}
 				if (ready) Step(co);

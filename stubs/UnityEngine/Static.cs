@@ -12,15 +12,13 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static float unscaledTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
 		public static float timeSinceLevelLoad { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static int frameCount => Engine.frameCount;
 		internal static void Reset()
 		{
-			time = deltaTime = unscaledTime = unscaledDeltaTime = timeSinceLevelLoad = 0f;
+			time = deltaTime = timeSinceLevelLoad = 0f;
 			timeScale = 1f;
 			fixedDeltaTime = 0.02f;
 		}
@@ -49,7 +47,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) => GetButtonDown("mouse" + button);
 		public static int touchCount => 0;
 		public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
-		public static Vector3 mousePosition => Vector3.zero;
 	}
 
 	public static class GUI
@@ -110,7 +107,6 @@ namespace UnityEngine
 		internal static void Reset() { values.Clear(); path = null; }
 
 		public static bool HasKey(string key) => values.ContainsKey(key);
-		public static void DeleteKey(string key) => values.Remove(key);
 		public static void DeleteAll() => values.Clear();
 		public static void SetInt(string key, int value) => values[key] = value;
 		public static void SetFloat(string key, float value) => values[key] = value;
@@ -196,9 +192,7 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => Engine.Log(message?.ToString() ?? "Null");
-		public static void LogWarning(object message) => Engine.Log("Warning: " + message);
 		public static void LogError(object message) => Engine.Log("Error: " + message);
-		public static void LogException(Exception exception) => Engine.LogException(exception);
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
