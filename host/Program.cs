@@ -17,17 +17,13 @@ public static class Program
 
 	public static int Main(string[] args)
 	{
-		int scene = Array.IndexOf(Scenes.Names, args.Length > 0 ? args[0] : "game");
-		if (scene < 0)
-		{
-			Console.WriteLine("unknown scene; scenes: " + string.Join(", ", Scenes.Names));
-			return 1;
-		}
 		PlayerPrefs.FilePath = Path.Combine(Environment.CurrentDirectory, "prefs.txt");
 		Engine.Output = Console.WriteLine;
-		Scenes.Register();
-		Engine.Scenes[scene]();
-		Engine.Run(1f);
+		if (!Start(args))
+		{
+			Console.WriteLine("usage: [scene] [phone]; scenes: " + string.Join(", ", Scenes.Names));
+			return 1;
+		}
 		string line;
 		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 		{
@@ -51,6 +47,27 @@ public static class Program
 		// Saves the prefs and sends OnApplicationQuit.
 		Engine.Quit();
 		return 0;
+	}
+
+	/// <summary>
+	/// The start's words: builds the scene (game by default), after "phone" as the phone build
+	/// (Android), and runs its first second. False for an unknown word. The tests start the same way.
+	/// </summary>
+	public static bool Start(params string[] args)
+	{
+		int scene = Array.IndexOf(Scenes.Names, args.Length > 0 ? args[0] : "game");
+		if (scene < 0 || args.Length > 1 && args[1] != "phone")
+		{
+			return false;
+		}
+		if (args.Length > 1)
+		{
+			Application.platform = RuntimePlatform.Android;
+		}
+		Scenes.Register();
+		Engine.Scenes[scene]();
+		Engine.Run(1f);
+		return true;
 	}
 
 	// Where a script threw: its first frame with a file line.
@@ -223,6 +240,9 @@ public static class Program
 			+ (g.GetComponent<Button>() != null ? " interactable=" + g.GetComponent<Button>().interactable : "")
 			// UI hidden by a zero scale (the run's HUD, the results panel).
 			+ (g.transform.localScale != Vector3.one ? " scale=" + g.transform.localScale : "")
+			// A push or an explosion's (velocities are stored, not simulated); a particle system's emission.
+			+ (g.GetComponent<Rigidbody>() != null && g.GetComponent<Rigidbody>().velocity != Vector3.zero ? " velocity=" + g.GetComponent<Rigidbody>().velocity : "")
+			+ (g.GetComponent<ParticleSystem>() != null ? " emission=" + g.GetComponent<ParticleSystem>().enableEmission : "")
 			+ (g.GetComponent<Light>() != null ? " intensity=" + g.GetComponent<Light>().intensity.ToString("0.###", CultureInfo.InvariantCulture) + " shadows=" + g.GetComponent<Light>().shadows : "")
 			+ (g.GetComponent<Camera>() != null ? " occlusionCulling=" + g.GetComponent<Camera>().useOcclusionCulling : "")
 			+ (g.GetComponent<EventSystem>() != null ? " selected=" + (g.GetComponent<EventSystem>().currentSelectedGameObject ? g.GetComponent<EventSystem>().currentSelectedGameObject.name : "(none)") : "")

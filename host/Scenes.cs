@@ -182,7 +182,8 @@ public static class Scenes
 			C<fenceparsc>(f).level = i < 3 ? 1 : 2;
 			Obj("fence" + i, f.transform, typeof(BoxCollider));
 		}
-		var wor = Asset("_wor");
+		// checkgo takes the run's copy away at the first poll after game over.
+		var wor = Asset("_wor", typeof(checkgo));
 		wor.gameObject.tag = "_wo";
 		Obj("money1", wor, typeof(BoxCollider), typeof(moneysc)).GetComponent<BoxCollider>().isTrigger = true;
 		UnityEngine.Object.Instantiate(wof);
@@ -215,6 +216,8 @@ public static class Scenes
 			C<Slider>(vol).value = 1f;
 			C<slidersc>(vol).mn = i;
 		}
+		// The two bars that each menu page places (menuman finds them in Awake).
+		UIs(menu, new[] { "blue1", "blue2" });
 		UIs(canvas.transform, new[] { "help1", "help2", "help3" });
 		var screen = UI("VideoScreen", canvas.transform, typeof(RawImage));
 
@@ -263,8 +266,9 @@ public static class Scenes
 		var mm = Obj("menu", null, typeof(menuman)).GetComponent<menuman>();
 		mm.isTut = tut;
 		mm.isVR = false;
-		// The Steam (desktop) build: pad and keyboard, no touch-only buttons.
-		mm.standalone = true;
+		// The Steam (desktop) build: pad and keyboard, no touch-only buttons; the phone build
+		// (Android, the start's "phone") logs in to Facebook and has a pause button.
+		mm.standalone = Application.platform != RuntimePlatform.Android;
 		mm.Canv1 = canvas;
 		mm.Canv2 = canvas2;
 		mm.powerPan1 = pan1;
@@ -302,6 +306,20 @@ public static class Scenes
 		Obj("NotificationTest", null, typeof(NotificationTest));
 		Obj("menucar", Obj("char2", null, typeof(drivearound)).transform);
 		Obj("IAP", null, typeof(CompleteProject.Purchaser));
+		// A following camera: its three views are its children's offsets; dodo glides to mcc.
+		var follow = Obj("FollowCam", null, typeof(Camera), typeof(SmoothFollow2D2));
+		var views = new Transform[3];
+		for (int i = 0; i < 3; i++)
+		{
+			views[i] = Obj("view" + i, follow.transform).transform;
+			views[i].localPosition = new Vector3(0f, 75f - 25f * i, -25f * i);
+		}
+		C<SmoothFollow2D2>(follow).camz = views;
+		C<SmoothFollow2D2>(follow).mcc = Obj("mcc", null).transform;
+		C<SmoothFollow2D2>(follow).mcc.position = new Vector3(0f, 150f, 0f);
+		// A spot light (spotscript switches it off) and a cart beside the road that pushes what hits it.
+		Obj("spot", null, typeof(Light), typeof(spotscript));
+		Obj("cart", null, typeof(BoxCollider), typeof(Rigidbody), typeof(newcartsc)).transform.position = new Vector3(-85f, 0f, -60f);
 		UI("Btitle", menu);
 
 		// Page 1: car choice and the results panel.
@@ -410,10 +428,12 @@ public static class Scenes
 		UI("LEVELind", hud, typeof(Text));
 		UIs(hud, new[] { "tohide", "bg_gp" });
 		UIs(hud, new[] { "PauseButton", "skipButton", "heartB", "shotB" }, typeof(Image));
+		// Shown when a run starts in the phone build.
+		C<Image>(hud.FindChild("PauseButton").gameObject).enabled = false;
 		UI("timescale", hud, typeof(Text), typeof(timescalesc));
 		UI("talk", hud, typeof(Text), typeof(talksc));
-		// The rear-view mirror (a camera) and its button.
-		Obj("RearView", null, typeof(Camera));
+		// The rear-view mirror (a camera that keeps its offset to the car) and its button.
+		Obj("RearView", null, typeof(Camera), typeof(camfollow));
 		UI("mirror", hud, typeof(Image), typeof(button_mirror));
 		// The touch controls: on phones only.
 		var touch = UI("touch", hud).AddComponent<PlatformHandler>();
@@ -526,10 +546,11 @@ public static class Scenes
 	{
 		Pool("Cars", AICar("CarAI"), AICar("CarAI2"), AICar("CarAI3"),
 			Asset("bullet", typeof(Rigidbody), typeof(SphereCollider), typeof(bulletsc)), Asset("SkidTrail"));
-		Pool("Sand", Asset("sander"), Asset("sander 1"), Asset("sander 2"));
+		// Sand debris turns to a random heading on each spawn; the juggle hit's sparks emit on some.
+		Pool("Sand", Asset("sander", typeof(tornadosc)), Asset("sander 1", typeof(tornadosc)), Asset("sander 2", typeof(tornadosc)));
 		Pool("Particles", Asset("CFX2_PoisonCloud", typeof(ParticleSystem)), Asset("CFX2_WWExplosion NoTrail", typeof(ParticleSystem)),
 			Asset("Big Bang", typeof(ParticleSystem)), Asset("CFXM4 SmokePuff", typeof(ParticleSystem)),
-			Asset("jugglehitsp", typeof(ParticleSystem)), Asset("reticle"));
+			Asset("jugglehitsp", typeof(ParticleSystem), typeof(ringer)), Asset("reticle"));
 		var text = Asset("Text", typeof(RectTransform), typeof(Text), typeof(Animator), typeof(textpresc));
 		var notice = Asset("mynotification", typeof(Animator), typeof(notisc));
 		Langs(notice, "en", "ar", "tr");

@@ -17,6 +17,8 @@ public partial class menuman : MonoBehaviour
 	void Awake ()
 	{
 		myMan = FindObjectOfType<managerSc> ();
+		blue1 = GameObject.Find ("blue1").GetComponent<RectTransform> ();
+		blue2 = GameObject.Find ("blue2").GetComponent<RectTransform> ();
 	}
 
 	/// <summary>
@@ -72,7 +74,12 @@ public partial class menuman : MonoBehaviour
 			// A myover or EP still pending from the last run would end or interrupt the new one.
 			myMan.canceller ();
 			CancelInvoke ("EP");
-			retr2 ();
+			// From the pause menu retr also takes the pause down; from the menu retr2 also hides it.
+			if (inpause) {
+				retr ();
+			} else {
+				retr2 ();
+			}
 			// The pre-run overlay (indGas) stays until the first key, which CarUserControl turns
 			// into doTut while inTut is set; after 3 seconds it goes by itself.
 			inTut = true;
@@ -95,6 +102,8 @@ public partial class menuman : MonoBehaviour
 			PlayerPrefs.SetInt (selst, PlayerPrefs.GetInt (selst, 0) + 1);
 			SoundManager.PlaySFX ("cash");
 			handlest (selected);
+			// The item list's level bar, as setupStore fills it: level / max (fences 2, others 10).
+			GameObject.Find ("ts_b_" + selected).transform.FindChild ("level").GetComponent<Slider> ().value = PlayerPrefs.GetInt (selst) / (selected == 12 ? 2f : 10f);
 			foreach (moneysc2 m in mymonz) {
 				m.xUpdate ();
 			}
@@ -112,6 +121,10 @@ public partial class menuman : MonoBehaviour
 			// Page 4 is the store. setupStore flips inStore, so "menI4" opens it or, when open,
 			// closes it and goes back to the page shown before. Any other page closes it too.
 			if (n == "4" || inStore) {
+				// setupStore's handlest finds the items by name, which sees active objects only.
+				if (!inStore) {
+					MenuM.FindChild ("4").gameObject.SetActive (true);
+				}
 				setupStore ();
 				if (n == "4" && !inStore) {
 					n = prevb;
@@ -127,6 +140,13 @@ public partial class menuman : MonoBehaviour
 				MenuM.FindChild (pg).gameObject.SetActive (pg == n);
 			}
 			MenuM.FindChild (n).gameObject.SetActive (true);
+			// Each page has its place for the title and the two bars (Start's tables).
+			btit.GetComponent<RectTransform> ().anchoredPosition = t_pos [menl - 1];
+			btit.transform.localRotation = Quaternion.Euler (0, 0, t_rot [menl - 1]);
+			blue1.anchoredPosition = b1_pos [menl - 1];
+			blue1.localRotation = Quaternion.Euler (0, 0, b1_rot [menl - 1]);
+			blue2.anchoredPosition = b2_pos [menl - 1];
+			blue2.localRotation = Quaternion.Euler (0, 0, b2_rot [menl - 1]);
 			// The options page shows the current quality and resolution.
 			if (n == "7") {
 				doop ();

@@ -25,7 +25,7 @@ public class MenuFlowTests
 		Play.Scene();
 		Assert.EndsWith("scale=(0.0, 1.0, 1.0)", Play.Do("show HUD"));
 		Play.Do("call menu handleb retry2");
-		Assert.Equal(StartPoint, Play.Do("show Car"));
+		Assert.StartsWith(StartPoint, Play.Do("show Car"));
 		Assert.StartsWith("active=False", Play.Do("show Canvas"));
 		// The pre-run overlay waits for a key; it brings the HUD.
 		Play.Do("press Space");
@@ -41,10 +41,18 @@ public class MenuFlowTests
 		// Space at full speed after the game over starts the next run.
 		Play.Do("press Space");
 		Play.Do("release Space");
-		Assert.Equal(StartPoint, Play.Do("show Car"));
+		Assert.StartsWith(StartPoint, Play.Do("show Car"));
 		Assert.StartsWith("active=False", Play.Do("show Canvas"));
 		Play.Do("wait 1");
 		Assert.Equal("00:01", Play.Do("show time"));
+		// A restart from the pause menu starts an unpaused run, which the next MenuP pauses.
+		Play.Do("call menu handleb pause");
+		Play.Do("call menu handleb retry2");
+		Assert.EndsWith("state=bp1_out", Play.Do("show bluep1"));
+		Play.Do("wait 2");
+		Play.Do("press MenuP");
+		Play.Do("release MenuP");
+		Assert.EndsWith("state=bp1_in", Play.Do("show bluep1"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -92,11 +100,16 @@ public class MenuFlowTests
 		Assert.Equal("1", Play.Do("prefs turret_lev"));
 		Assert.Equal("5000", Play.Do("prefs coins"));
 		Assert.Equal("5000", Play.Do("show coins"));
-		// One bar lit; the next level costs more than is left.
+		// One bar lit, in the item panel and in the item list; the next level costs more.
 		Assert.StartsWith("active=True", Play.Do("show detail/bars/levels/b1"));
 		Assert.StartsWith("active=False", Play.Do("show detail/bars/levels/b2"));
+		Assert.EndsWith("value=0.1", Play.Do("show ts_b_22/level"));
 		Assert.Equal("21800", Play.Do("show coB/price"));
-		Assert.Contains("interactable=False", Play.Do("show coB"));
+		// Closed and opened again, the shop shows its page and the chosen item.
+		Play.Do("call menu handleb menI4");
+		Play.Do("call menu handleb menI4");
+		Assert.StartsWith("active=True", Play.Do("show Canvas/Menu/4"));
+		Assert.Equal("Turret", Play.Do("show detail/en"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -123,6 +136,10 @@ public class MenuFlowTests
 	{
 		Play.Scene();
 		Play.Do("call menu handleb menI5");
+		// Each page places the title and the two bars.
+		Assert.StartsWith("active=True position=(-155.0, -19.0, 0.0) rotation=(-0.0, 0.0, 10.0)", Play.Do("show Btitle"));
+		Assert.StartsWith("active=True position=(977.0, 26.0, 0.0) rotation=(-0.0, 0.0, 100.0)", Play.Do("show blue1"));
+		Assert.StartsWith("active=True position=(-335.0, -181.0, 0.0) rotation=(-0.0, 0.0, 100.0)", Play.Do("show blue2"));
 		Play.Do("call menu handleb menI3");
 		Assert.StartsWith("active=True", Play.Do("show Canvas/Menu/3"));
 		Assert.StartsWith("active=False", Play.Do("show Canvas/Menu/5"));

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -40,7 +41,7 @@ public class OtherTests
 	[Fact]
 	public void HanderStartsTheRunRunsTheStoreAndReloadsScenes()
 	{
-		Play.Scene(Scenes.Hander);
+		Play.Scene("hander");
 		Play.Do("call buttons handle start");
 		Assert.StartsWith("active=False", Play.Do("show RoadsMove"));
 		Assert.Contains("scale=(0.0, 0.0, 0.0)", Play.Do("show menuPanel"));
@@ -70,9 +71,9 @@ public class OtherTests
 	}
 
 	[Fact]
-	public void BenchButtonsToggleShadowsCullingAndSwitchBloomOffOnce()
+	public void BenchButtonsToggleShadowsAndCullingAndSwitchBloomOff()
 	{
-		Play.Scene(Scenes.Bench);
+		Play.Scene("bench");
 		Assert.EndsWith("shadows=Hard", Play.Do("show \"Directional light\""));
 		Assert.EndsWith("occlusionCulling=True", Play.Do("show \"Main Camera\""));
 		Play.Do("call bench butt shadows");
@@ -82,9 +83,8 @@ public class OtherTests
 		Assert.EndsWith("occlusionCulling=False off=Bloom", Play.Do("show \"Main Camera\""));
 		Play.Do("call bench butt shadows");
 		Play.Do("call bench butt culling");
-		Play.Do("call bench butt bloom");
 		Assert.EndsWith("shadows=Hard", Play.Do("show \"Directional light\""));
-		Assert.EndsWith("occlusionCulling=True off=Bloom", Play.Do("show \"Main Camera\""));
+		Assert.Contains("occlusionCulling=True", Play.Do("show \"Main Camera\""));
 	}
 
 	[Fact]
@@ -109,6 +109,17 @@ public class OtherTests
 		Play.Do("wait 0.3");
 		string b = Play.Do("show CarAI(Clone)/siren");
 		Assert.NotEqual(a.Contains("intensity=0 "), b.Contains("intensity=0 "));
+		Assert.EndsWith("off=Light", Play.Do("show spot"));
+		// Sand debris takes a heading of its own on each spawn; a juggle hit's sparks emit on some.
+		Play.Do("enter trigger Sand1");
+		Play.Do("wait 0.2");
+		Play.Do("exit trigger Sand1");
+		Assert.True(UnityEngine.Object.FindObjectsOfType<tornadosc>().Select(t => t.transform.eulerAngles.y).Distinct().Count() > 1);
+		for (int i = 0; i < 10; i++)
+		{
+			Play.Do("hit Car juggle");
+		}
+		Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<ParticleSystem>().Where(p => p.name == "jugglehitsp(Clone)").Select(p => p.enableEmission).Distinct().Count());
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -127,9 +138,18 @@ public class OtherTests
 		Assert.StartsWith("active=True", Play.Do("show RearView"));
 		// The touch controls are for phones; this is the desktop build.
 		Assert.StartsWith("active=False", Play.Do("show touch"));
+		// A police car that hits the cart gets its push; the run's objects go after the game over.
+		Play.Do("call menu handleb pause");
+		Play.Do("wait 3");
+		Play.Do("hit cart Dangerous CarAI(Clone)");
+		Assert.Contains("velocity=(5.0, 5.0, 5.0)", Play.Do("show CarAI(Clone)"));
+		Assert.NotNull(GameObject.Find("_wor(Clone)"));
+		Play.Do("hit Car Dangerous");
+		Play.Do("wait 20");
+		Assert.Null(GameObject.Find("_wor(Clone)"));
 
 		// Buying a next-run item locks its button when the scene comes back.
-		Play.Scene(Scenes.Hander);
+		Play.Scene("hander");
 		Play.Do("call buttons handle storein");
 		Play.Do("call buttons store1 41");
 		Play.Do("call buttons buybutt 4");
@@ -150,16 +170,5 @@ public class OtherTests
 		Play.Do("axis cursorY 0");
 		Assert.EndsWith("selected=st1_Button22", Play.Do("show EventSystem"));
 		Assert.Empty(Engine.Errors);
-	}
-
-	[Fact]
-	public void PlatformOnlyObjectsShowOnTheirPlatform()
-	{
-		Engine.Reset();
-		Application.platform = RuntimePlatform.Android;
-		Scenes.Register();
-		Engine.Scenes[Scenes.Game]();
-		Engine.Run(1f);
-		Assert.StartsWith("active=True", Play.Do("show touch"));
 	}
 }

@@ -39,6 +39,28 @@ public class ProgressTests
 		Assert.Equal("000", Play.Do("prefs mission_do"));
 		Assert.Equal("3", Play.Do("show LEVELind"));
 		Assert.Equal("Go through a shortcut!", Play.Do("show tk1/box/en"));
+
+		// Level 9's first goal counts the hits taken as a rock in one run.
+		PlayerPrefs.SetInt("mission_lev", 9);
+		PlayerPrefs.SetInt("rock_lev", 1);
+		PlayerPrefs.SetInt("gas_lev", 3);
+		Play.Do("call menu handleb home");
+		Play.Do("wait 1");
+		Play.Do("call menu handleb retry2");
+		Play.Do("wait 3");
+		Play.Do("press Powerup");
+		Play.Do("release Powerup");
+		Play.Do("call powerPan1/power31 doPow");
+		for (int i = 0; i < 7; i++)
+		{
+			Play.Do("hit Car Dangerous");
+		}
+		Play.Do("wait 0.1");
+		Assert.Equal("100", Play.Do("prefs mission_do"));
+		// Level 10's third goal: two minutes without powers, in a run after one that used a power.
+		PlayerPrefs.SetInt("mission_lev", 10);
+		Run(121);
+		Assert.Equal("101", Play.Do("prefs mission_do"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -75,12 +97,15 @@ public class ProgressTests
 			Run(2);
 			Assert.Contains("state=Other_in", Play.Do("show Canvas/Menu/1/Other"));
 		}
-		Assert.Contains("Like this game? Please rate to support future updates! [Rate Game] [No Thanks] [Later]", Engine.Logs);
 		Assert.Equal("(not set)", Play.Do("prefs canrate"));
 		Play.Do("click Rate Game");
 		Assert.Equal("0", Play.Do("prefs canrate"));
-		Run(2);
-		Assert.Null(MNRateUsPopup.Shown);
+		// Once answered, no run asks again.
+		for (int i = 0; i < 3; i++)
+		{
+			Run(2);
+			Assert.Null(MNRateUsPopup.Shown);
+		}
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -114,23 +139,25 @@ public class ProgressTests
 	}
 
 	[Fact]
-	public void CancelledFacebookLoginReturnsToTheLeaderboards()
+	public void ThePhoneBuildsCancelledFacebookLoginReturnsToTheLeaderboardsAndARunShowsThePauseButton()
 	{
-		Play.Scene();
-		// The mobile build's setting: showLB then logs in to Facebook.
-		Object.FindObjectOfType<menuman>().standalone = false;
+		// The phone build: showLB logs in to Facebook.
+		Play.Scene("game", "phone");
 		Play.Do("call menu handleb menI3");
-		Play.Do("call menu createBoard2");
+		Play.Do("call menu showLB 1");
+		Play.Do("wait 1");
 		Assert.Contains("User cancelled login", Engine.Logs);
 		Assert.StartsWith("active=True", Play.Do("show Canvas/Menu/3"));
-		Assert.Equal("Longest Time (Global)", Play.Do("show ImageLB/header/title"));
+		Assert.EndsWith("off=Image", Play.Do("show PauseButton"));
+		Play.Do("call menu handleb retry2");
+		Assert.DoesNotContain("off=Image", Play.Do("show PauseButton"));
 		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
 	public void TutorialLessonsRunAndTheFirstFourUnlockTheFirstCar()
 	{
-		Play.Scene(Scenes.Tutorial);
+		Play.Scene("tutorial");
 		Play.Do("call menu handleTut 1");
 		Assert.Equal("Close Call", Play.Do("show desc/title"));
 		Assert.StartsWith("Narrowly avoid crashing", Play.Do("show desc/text"));

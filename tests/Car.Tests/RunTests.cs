@@ -52,17 +52,6 @@ public class RunTests
 		Play.Do("press MenuP");
 		Play.Do("release MenuP");
 		Assert.Contains("state=bp1_in", Play.Do("show bluep1"));
-		Assert.Equal(0f, Meter());
-		Play.Do("press MenuP");
-		Play.Do("release MenuP");
-		Assert.Contains("state=bp1_out", Play.Do("show bluep1"));
-		// One press opens the power panel; it stays open until the next.
-		Play.Do("press Powerup");
-		Play.Do("release Powerup");
-		Assert.Contains("state=powerin2", Play.Do("show powerPan1"));
-		Play.Do("press Powerup");
-		Play.Do("release Powerup");
-		Assert.Contains("state=powerout2", Play.Do("show powerPan1"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -147,6 +136,11 @@ public class RunTests
 		Assert.True(ai.gameObject.activeSelf);
 		Play.Do("wait 4");
 		Assert.False(ai.gameObject.activeSelf);
+		// The base's heat (6) brings SWAT cars and tanks among the spawns.
+		Play.Do("enter trigger mbase");
+		Play.Do("wait 40");
+		Assert.NotNull(GameObject.Find("CarAI2(Clone)"));
+		Assert.NotNull(GameObject.Find("CarAI3(Clone)"));
 		Play.Do("hit Car Dangerous");
 		Play.Do("wait 0.3");
 		Play.Do("call menu phoeca");

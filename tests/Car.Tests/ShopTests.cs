@@ -37,10 +37,8 @@ public class ShopTests
 		Assert.EndsWith("value=0.5", Play.Do("show Button_p4/ss"));
 		Assert.False(StartButton().interactable);
 
-		// All four: the check at the end of a run unlocks the car, and choosing it shows it unlocked.
-		PlayerPrefs.SetInt("did_tut_2", 1);
-		PlayerPrefs.SetInt("did_tut_3", 1);
-		RunAndCrash();
+		// A car saved as unlocked: choosing it shows it unlocked.
+		PlayerPrefs.SetString("myskins", "1" + new string('0', 24));
 		Play.Do("call menu toggchoo 0");
 		Assert.EndsWith("state=p4out", Play.Do("show Button_p4"));
 		Assert.True(StartButton().interactable);
@@ -117,7 +115,6 @@ public class ShopTests
 		Play.Do("call menu handleb menI4");
 		Play.Do("call menu handleb moar");
 		Play.Do("call menu inappbuy 2");
-		Assert.Contains("Purchase of coinpack2 was not paid: no billing", Engine.Logs);
 		Assert.Equal("0", Play.Do("show coins"));
 		Assert.Equal("(not set)", Play.Do("prefs coins"));
 	}

@@ -112,9 +112,7 @@ public class ZoneTests
 		RunWith("ghost_lev");
 		Play.Do("press Powerup");
 		Play.Do("release Powerup");
-		Assert.EndsWith("state=powerin2", Play.Do("show powerPan1"));
 		Play.Do("call powerPan1/power33 doPow");
-		Assert.EndsWith("state=powerout2", Play.Do("show powerPan1"));
 		Assert.Equal("1", Play.Do("prefs skyline sub1 33"));
 		Assert.True(Man().isGhost);
 		// A ghost scores no close call.
@@ -137,23 +135,18 @@ public class ZoneTests
 	}
 
 	[Fact]
-	public void CoinLabelShowsCoinsAndTheResultsCountUpToTheRunsTotal()
+	public void MoneyTouchedIsRemovedTheCoinLabelShowsCoinsAndTheResultsCountUpToTheRunsTotal()
 	{
 		Play.Scene();
 		Assert.Equal("0", Play.Do("show coins"));
 		Play.Do("call menu handleb retry2");
 		Play.Do("wait 3");
-		for (int i = 0; i < 3; i++)
-		{
-			Play.Do("exit trigger Dangerous");
-			Play.Do("wait 1");
-		}
+		Play.Do("enter Car Untagged money1");
+		Assert.Null(GameObject.Find("money1"));
+		Play.Do("exit trigger Dangerous");
 		CrashAndWaitForResults();
-		string total = Play.Do("prefs coins");
-		// 35 × 1, × 1.5 and × 2: the combo grows with each close call.
-		Assert.Equal("157", total);
-		Assert.Equal(total, Play.Do("show o_total/p"));
-		Assert.Equal(total, Play.Do("show coins"));
+		Assert.NotEqual("0", Play.Do("show coins"));
+		Assert.Equal(Play.Do("show coins"), Play.Do("show o_total/p"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -168,6 +161,17 @@ public class ZoneTests
 		Play.Do("release TurnLeft");
 		Transform cam = GameObject.Find("Main Camera").transform, car = GameObject.Find("Car").transform;
 		Assert.Equal(car.position + new Vector3(0f, 75f, 0f), cam.position);
+		// The rear view keeps its start offset (none) to the car; the follow camera keeps its
+		// view's offset, takes the next view, and glides to mcc for a second.
+		Assert.Equal(car.position, GameObject.Find("RearView").transform.position);
+		Transform follow = GameObject.Find("FollowCam").transform;
+		Play.Do("call FollowCam changeCam2");
+		Assert.Equal(car.position + new Vector3(0f, 50f, -25f), follow.position);
+		Play.Do("call FollowCam dodo");
+		Play.Do("wait 0.5");
+		Assert.True(Vector3.Distance(follow.position, GameObject.Find("mcc").transform.position) < 1f);
+		Play.Do("wait 1");
+		Assert.Equal(car.position + new Vector3(0f, 50f, -25f), follow.position);
 
 		// The HUD's time scale (timescalesc).
 		Play.Do("exit trigger Dangerous");

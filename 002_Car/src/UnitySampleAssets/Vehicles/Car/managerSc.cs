@@ -91,6 +91,11 @@ public class managerSc : MonoBehaviour
 				nextsp=Time.time+spawnt;
 				spaw();
 			}
+			// The first goals of levels 4, 9 and 11 are counts within one run (no menu in the
+			// buttonHander scene).
+			if(mmm!=null && !mmm.missdo1 && (mmm.misslev==4 && zombieSpawned>=15 || mmm.misslev==9 && carshit>=7 || mmm.misslev==11 && carturr>=5)){
+				mmm.finmiss(0);
+			}
 		}
 	}
 
@@ -132,7 +137,8 @@ public class managerSc : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Spawns spawnnum police cars from the "Cars" pool behind the player, facing it.
+	/// Spawns spawnnum police cars from the "Cars" pool behind the player, facing it. From heat 3
+	/// some are SWAT cars (CarAI2), from heat 5 some are tanks (CarAI3); most stay plain cars.
 	/// </summary>
 	public void spaw(){
 		Transform pl=GameObject.FindGameObjectWithTag("Player").transform;
@@ -142,7 +148,9 @@ public class managerSc : MonoBehaviour
 			// Within 60 degrees either side of straight behind.
 			Vector3 pos=pl.position+Quaternion.Euler(0,Random.Range(-60f,60f),0)*(-pl.forward)*spawnd;
 			pos.y=pl.position.y;
-			carpool.Spawn(carpool.prefabs["CarAI"],pos,Quaternion.LookRotation(pl.position-pos));
+			int r=Random.Range(0,10);
+			string kind=heatlev>=5 && r<2 ? "CarAI3" : heatlev>=3 && r<4 ? "CarAI2" : "CarAI";
+			carpool.Spawn(carpool.prefabs[kind],pos,Quaternion.LookRotation(pl.position-pos));
 		}
 	}
 
@@ -199,6 +207,8 @@ public class managerSc : MonoBehaviour
 		powerdid=0;
 		carshit=0;
 		carturr=0;
+		// "Last two minutes without powerups" counts per run.
+		myTimesc.didpow=false;
 	}
 
 	/// <summary>
