@@ -1,10 +1,7 @@
-// Stand-in for the EMTransition screen transition: nothing is drawn, a play is recorded.
+// Stand-in for the EMTransition screen transition: nothing is drawn.
 using UnityEngine;
 
 public class EMTransition : MonoBehaviour {
-	public bool played;
-
 	public void Play() {
-		played = true;
 	}
 }

@@ -17,7 +17,6 @@ namespace Facebook.Unity {
 	public interface IResult {
 		string Error { get; }
 		string RawResult { get; }
-		bool Cancelled { get; }
 	}
 
 	public interface IGraphResult : IResult {
@@ -93,12 +92,10 @@ namespace Facebook.Unity {
 		class Reply : IGraphResult, ILoginResult, IAppRequestResult {
 			public string Error { get; private set; }
 			public string RawResult { get; private set; }
-			public bool Cancelled { get; private set; }
 			public Texture2D Texture { get; private set; }
 
 			public static Reply Cancel() {
 				Reply reply = new Reply();
-				reply.Cancelled = true;
 				reply.RawResult = "{\"cancelled\":true}";
 				return reply;
 			}

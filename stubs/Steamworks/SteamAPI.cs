@@ -1,4 +1,4 @@
-// Stand-in for Steamworks.NET's callback pump: call results and broadcasts wait until SteamAPI.RunCallbacks.
+// Stand-in for Steamworks.NET's callback pump: call results wait until SteamAPI.RunCallbacks.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -36,10 +36,6 @@ namespace Steamworks {
 
 		internal static void Unbind(ulong call) {
 			bound.Remove(call);
-		}
-
-		internal static void Post(Action delivery) {
-			queue.Add(delivery);
 		}
 
 		// Delivers what was queued before this call; what the handlers queue waits for the next one.
@@ -83,27 +79,8 @@ namespace Steamworks {
 	public sealed class Callback<T> {
 		public delegate void DispatchDelegate(T param);
 
-		static List<DispatchDelegate> handlers = new List<DispatchDelegate>();
-
-		static Callback() {
-			Engine.Resetting += delegate {
-				handlers.Clear();
-			};
-		}
-
 		public static Callback<T> Create(DispatchDelegate func) {
-			handlers.Add(func);
 			return new Callback<T>();
-		}
-
-		// Host/test side: a broadcast from the Steam client (e.g. the overlay opening), handed to every
-		// handler by the next RunCallbacks.
-		public static void Raise(T param) {
-			SteamAPI.Post(delegate {
-				foreach (DispatchDelegate func in handlers.ToArray()) {
-					func(param);
-				}
-			});
 		}
 	}
 }

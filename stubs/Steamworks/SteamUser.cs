@@ -7,8 +7,8 @@ namespace Steamworks {
 	}
 
 	public static class SteamFriends {
-		// Host side: the local user's persona name (kept over Engine.Reset).
-		public static string PersonaName = "Player";
+		// The local user's persona name.
+		const string PersonaName = "Player";
 
 		public static string GetPersonaName() {
 			return PersonaName;

@@ -28,9 +28,9 @@ namespace UnityEngine
 		public Shader shader;
 	}
 
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
-	public enum LightShadows { None, Hard, Soft }
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum PrimitiveType { Cube }
+	public enum LightShadows { None, Hard }
+	public enum ForceMode { Force, Acceleration, Impulse }
 
 	public class Camera : Behaviour
 	{
@@ -42,7 +42,6 @@ namespace UnityEngine
 	public class Light : Behaviour
 	{
 		public float intensity = 1f;
-		public Color color = Color.white;
 		public LightShadows shadows;
 	}
 
@@ -99,9 +98,7 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public bool enableEmission = true;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
 	}
 
 	/// <summary>Velocity and forces are stored, not simulated.</summary>
@@ -126,7 +123,6 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled = true;
 		public bool isTrigger;
 		public Vector3 size = Vector3.one;
 		public Bounds bounds => new Bounds(transform.position, Vector3.Scale(size, transform.lossyScale));
@@ -142,9 +138,6 @@ namespace UnityEngine
 		public Collision(Collider collider, Vector3 relativeVelocity) { this.collider = collider; this.relativeVelocity = relativeVelocity; }
 		public Collider collider { get; }
 		public Vector3 relativeVelocity { get; }
-		public GameObject gameObject => collider.gameObject;
-		public Transform transform => collider.transform;
-		public Rigidbody rigidbody => collider.GetComponent<Rigidbody>();
 	}
 
 	/// <summary>Only enabled is used: an enabled agent is a driving AI car.</summary>

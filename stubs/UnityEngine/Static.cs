@@ -24,7 +24,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { Escape }
 
 	/// <summary>Buttons, keys and axes read a state that the host sets; Down/Up hold for the frame after the change.</summary>
 	public static class Input
@@ -42,7 +42,6 @@ namespace UnityEngine
 		public static bool GetButtonDown(string name) => down.TryGetValue(name, out int f) && f == Engine.frameCount;
 		public static bool GetButtonUp(string name) => up.TryGetValue(name, out int f) && f == Engine.frameCount;
 		public static float GetAxis(string name) => axes.TryGetValue(name, out float v) ? v : 0f;
-		public static bool GetKey(KeyCode key) => GetButton(key.ToString());
 		public static bool GetKeyDown(KeyCode key) => GetButtonDown(key.ToString());
 		public static bool GetMouseButtonDown(int button) => GetButtonDown("mouse" + button);
 		public static int touchCount => 0;
@@ -107,7 +106,6 @@ namespace UnityEngine
 		internal static void Reset() { values.Clear(); path = null; }
 
 		public static bool HasKey(string key) => values.ContainsKey(key);
-		public static void DeleteAll() => values.Clear();
 		public static void SetInt(string key, int value) => values[key] = value;
 		public static void SetFloat(string key, float value) => values[key] = value;
 		public static void SetString(string key, string value) => values[key] = value;
@@ -119,7 +117,7 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue) => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, tvOS }
+	public enum RuntimePlatform { WindowsPlayer, IPhonePlayer, Android, tvOS }
 
 	public static class Application
 	{
@@ -184,7 +182,6 @@ namespace UnityEngine
 		internal static int level = 1;
 		public static int GetQualityLevel() => level;
 		public static void SetQualityLevel(int index) => level = Mathf.Clamp(index, 0, names.Length - 1);
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) => SetQualityLevel(index);
 		public static void IncreaseLevel(bool applyExpensiveChanges) => SetQualityLevel(level + 1);
 		public static void DecreaseLevel(bool applyExpensiveChanges) => SetQualityLevel(level - 1);
 	}

@@ -77,7 +77,9 @@ public class ZoneTests
 		Transform turret = GameObject.Find("Cube_turret").transform;
 		Transform nearest = GameObject.FindGameObjectsWithTag("Dangerous").Select(g => g.transform)
 			.OrderBy(t => Vector3.Distance(t.position, turret.position)).First();
-		Assert.True(Vector3.Angle(turret.forward, nearest.position + Vector3.up - turret.position) < 5f);
+		// Aimed within 5 degrees: the cosine of the angle between aim and target above cos 5°.
+		Vector3 aim = turret.forward.normalized, to = (nearest.position + Vector3.up - turret.position).normalized;
+		Assert.True(aim.x * to.x + aim.y * to.y + aim.z * to.z > System.Math.Cos(5 * System.Math.PI / 180));
 
 		int shots = Man().turrshots;
 		CrashAndWaitForResults();
