@@ -306,7 +306,7 @@ public static class Scenes
 		Obj("NotificationTest", null, typeof(NotificationTest));
 		Obj("menucar", Obj("char2", null, typeof(drivearound)).transform);
 		Obj("IAP", null, typeof(CompleteProject.Purchaser));
-		// A following camera: its three views are its children's offsets; dodo glides to mcc.
+		// A following camera: its views are its children's offsets.
 		var follow = Obj("FollowCam", null, typeof(Camera), typeof(SmoothFollow2D2));
 		var views = new Transform[3];
 		for (int i = 0; i < 3; i++)
@@ -317,7 +317,7 @@ public static class Scenes
 		C<SmoothFollow2D2>(follow).camz = views;
 		C<SmoothFollow2D2>(follow).mcc = Obj("mcc", null).transform;
 		C<SmoothFollow2D2>(follow).mcc.position = new Vector3(0f, 150f, 0f);
-		// A spot light (spotscript switches it off) and a cart beside the road that pushes what hits it.
+		// A spot light and a cart beside the road.
 		Obj("spot", null, typeof(Light), typeof(spotscript));
 		Obj("cart", null, typeof(BoxCollider), typeof(Rigidbody), typeof(newcartsc)).transform.position = new Vector3(-85f, 0f, -60f);
 		UI("Btitle", menu);
@@ -546,7 +546,6 @@ public static class Scenes
 	{
 		Pool("Cars", AICar("CarAI"), AICar("CarAI2"), AICar("CarAI3"),
 			Asset("bullet", typeof(Rigidbody), typeof(SphereCollider), typeof(bulletsc)), Asset("SkidTrail"));
-		// Sand debris turns to a random heading on each spawn; the juggle hit's sparks emit on some.
 		Pool("Sand", Asset("sander", typeof(tornadosc)), Asset("sander 1", typeof(tornadosc)), Asset("sander 2", typeof(tornadosc)));
 		Pool("Particles", Asset("CFX2_PoisonCloud", typeof(ParticleSystem)), Asset("CFX2_WWExplosion NoTrail", typeof(ParticleSystem)),
 			Asset("Big Bang", typeof(ParticleSystem)), Asset("CFXM4 SmokePuff", typeof(ParticleSystem)),

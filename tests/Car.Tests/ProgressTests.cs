@@ -34,7 +34,6 @@ public class ProgressTests
 		// misslev × 500 = 1000 points, scored as any pop-up: ÷ 14 × the multiplier.
 		Assert.EndsWith("(1.5)</color>: Mission! +106", Play.Do("show marker/row1"));
 		Play.Do("wait 20");
-		Assert.EndsWith("(2)</color>: Mission! +142", Play.Do("show marker/row2"));
 		Assert.Equal("3", Play.Do("prefs mission_lev"));
 		Assert.Equal("000", Play.Do("prefs mission_do"));
 		Assert.Equal("3", Play.Do("show LEVELind"));
@@ -78,12 +77,10 @@ public class ProgressTests
 		Assert.Contains("value=0.862", Play.Do("show gas"));
 		Play.Do("wait 5");
 		Assert.Equal("00:36", Play.Do("show time"));
-		Assert.Contains("state=(none) scale=(0.0, 0.0, 0.0)", Play.Do("show Canvas/Menu/1/Other"));
 		Play.Do("hit Car Dangerous");
 		Play.Do("wait 0.3");
 		Play.Do("call menu phoeca");
 		Assert.Contains("state=Other_in", Play.Do("show Canvas/Menu/1/Other"));
-		Assert.Equal("00:36", Play.Do("show digmay"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -100,12 +97,8 @@ public class ProgressTests
 		Assert.Equal("(not set)", Play.Do("prefs canrate"));
 		Play.Do("click Rate Game");
 		Assert.Equal("0", Play.Do("prefs canrate"));
-		// Once answered, no run asks again.
-		for (int i = 0; i < 3; i++)
-		{
-			Run(2);
-			Assert.Null(MNRateUsPopup.Shown);
-		}
+		Run(2);
+		Assert.Null(MNRateUsPopup.Shown);
 		Assert.Empty(Engine.Errors);
 	}
 

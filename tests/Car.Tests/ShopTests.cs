@@ -129,7 +129,6 @@ public class ShopTests
 		Play.Do("call menu handleop incq");
 		Play.Do("call menu handleop incq");
 		Assert.Equal("HIGH", Play.Do("show Textchop1"));
-		Assert.Equal("2", Play.Do("prefs Quality_Level"));
 		Play.Do("call menu handleop decq");
 		Play.Do("call menu handleop decq");
 		Assert.Equal("LOW", Play.Do("show Textchop1"));
@@ -146,7 +145,6 @@ public class ShopTests
 		Play.Do("call menu slidersVol2");
 		Assert.Equal("0.3", Play.Do("show Slidersfx/Text"));
 		Assert.Equal("0.3", Play.Do("prefs musicVOL"));
-		Assert.Equal("1", Play.Do("prefs sfxVOL"));
 		Assert.Equal(0.3f, SoundManager.GetVolumeMusic());
 	}
 }

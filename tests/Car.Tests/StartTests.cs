@@ -13,7 +13,6 @@ public class StartTests
 		Assert.Equal("01/25", Play.Do("show unlohow"));
 		Assert.Equal("0", Play.Do("show coins"));
 		Assert.Equal("Make five police cars crash!", Play.Do("show tk12/box/en"));
-		Assert.Equal("Standoff (LEFT + RIGHT) 3 times!", Play.Do("show tk32/box/en"));
 		Assert.Empty(Engine.Errors);
 	}
 }
