@@ -241,18 +241,17 @@ public partial class menuman : MonoBehaviour
 			string text2 = " اصمد دقائق ";
 			string text3 = " احصد نقاط ";
 			// Levels above 17 use generated goals. The multiplier is 5 + (misslev − 17) / 3,
-			// capped at 9.9 from level 32. Level 18 gives 5.333, printed as "0005.3" because the
-			// format pads to four integer digits.
-			this.artext[0] = text + "(" + Mathf.Min(9.9f, 5f + (float)(this.misslev - 17) / 3f).ToString("0000.0") + ")";
+			// capped at 9.9 from level 32. Level 18 gives 5.333, printed as "5.3".
+			this.artext[0] = text + "(" + Mathf.Min(9.9f, 5f + (float)(this.misslev - 17) / 3f).ToString("0.0") + ")";
 			// The minutes to survive are misslev − 7, so level 18 asks for 11.
 			this.artext[1] = text2 + "(" + Mathf.Round((float)(this.misslev - 7)).ToString("0") + ")";
 			// Points are 10 × (10000 + 1000 × (misslev − 17)), so level 18 asks for 110000.
 			this.artext[2] = text3 + "(" + Mathf.Round((float)(10 * (10000 + 1000 * (this.misslev - 17)))).ToString("0") + ")";
-			this.entext[0] = "Reach a score mult of " + Mathf.Min(9.9f, 5f + (float)(this.misslev - 17) / 3f).ToString("0000.0") + "!";
+			this.entext[0] = "Reach a score mult of " + Mathf.Min(9.9f, 5f + (float)(this.misslev - 17) / 3f).ToString("0.0") + "!";
 			this.entext[1] = "Last at least " + Mathf.Round((float)(this.misslev - 7)).ToString("0") + " minutes!";
 			this.entext[2] = "Obtain " + Mathf.Round((float)(10 * (10000 + 1000 * (this.misslev - 17)))).ToString("0") + " points in one run!";
-			this.trtext[0] = Mathf.Min(9.9f, 5f + (float)(this.misslev - 17) / 3f).ToString("0000.0") + " kombo puanına ulaş!";
-			this.trtext[1] = "En az" + Mathf.Round((float)(this.misslev - 7)).ToString("0") + " dakika hayatta kal!";
+			this.trtext[0] = Mathf.Min(9.9f, 5f + (float)(this.misslev - 17) / 3f).ToString("0.0") + " kombo puanına ulaş!";
+			this.trtext[1] = "En az " + Mathf.Round((float)(this.misslev - 7)).ToString("0") + " dakika hayatta kal!";
 			this.trtext[2] = "Bir firarda " + Mathf.Round((float)(10 * (10000 + 1000 * (this.misslev - 17)))).ToString("0") + " puan kazan!";
 		}
 		// i runs 2 to 4. The goal index is i − 2 (0 to 2) and UI object names use i − 1 (1 to 3).

@@ -642,7 +642,7 @@ public partial class menuman : MonoBehaviour {
 		skinprices4ar= new string[skinlen];
 		skinprices4ar[0] ="أكمل أول ٤ دروس تدريبية";
 		skinprices4ar[1] = "إستخدم جميع القوات الخارقة";
-		skinprices4ar[2] = "حطم 100 سيارة";
+		skinprices4ar[2] = "حطم 1000 سيارة";
 		skinprices4ar[3] = "أنتج 250 زومبي";
 		skinprices4ar[4] = "نفذ 500 هروب ضيق";
 		skinprices4ar[5] = "مر خلال 500 طريق مختصر";
@@ -699,7 +699,7 @@ public partial class menuman : MonoBehaviour {
 		skinprices3[17] = 2000000;
 		skinprices3[18] = 1500;
 		skinprices3[19] = 6 * 3600;
-		skinprices3[20] = 2500;
+		skinprices3[20] = 2000;
 		skinprices3[21] = 5000;
 		skinprices3[22] = 5000;
 		skinprices3[23] = 1000;

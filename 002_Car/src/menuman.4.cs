@@ -68,12 +68,16 @@ public partial class menuman : MonoBehaviour {
 			}
 			curlev = PlayerPrefs.GetInt (mystr);
 			// When flag_lev has reached flaglen, the flag picture and buy button are hidden and
-			// the method returns before any texts, video or price are set.
+			// the method returns before any texts, video or price are set, with the focus set
+			// back as at the end.
 			if (flaglen == curlev) 
 			{
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("flags").FindChild ("flagger").gameObject.SetActive (false);
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.SetActive (false);
 				GameObject.Find ("sto2").transform.GetChild (0).GetChild (5).GetComponent<Text> ().text = string.Empty;
+				if (Application.platform == RuntimePlatform.tvOS || standalone) {
+					myEventSystem.GetComponent<UnityEngine.EventSystems.EventSystem>().SetSelectedGameObject(GameObject.Find("ts_b_11").gameObject);
+				}
 				return;
 			}
 			flagunlocked = PlayerPrefs.GetString ("myflags");

@@ -393,11 +393,11 @@ public partial class menuman : MonoBehaviour {
 
 			FB.API("/me/scores", HttpMethod.POST, null, scoreData);
 		}
-		else
+		else if (result == null)
 		{
 			var perms = new List<string>{"publish_actions"};
 			// PostScore doubles as the login callback, so the post runs again once the publish
-			// permission is granted.
+			// permission is granted; a declined request is not asked again.
 			FB.LogInWithPublishPermissions(perms, PostScore);
 		}
 	}
@@ -429,6 +429,8 @@ public partial class menuman : MonoBehaviour {
 		if (string.IsNullOrEmpty(result.Error)) {
 
 			ParseBoard (result.RawResult);
+		} else {
+			MNP.HidePreloader ();
 		}
 	}
 	void ParseBoard(string res) {
@@ -440,6 +442,11 @@ public partial class menuman : MonoBehaviour {
 		_friendCount = friends.Count;
 
 		Debug.Log ("Found friends on FB, _friendCount ... " + _friendCount);
+		// Nobody has posted a score yet: no target and no rows.
+		if (_friendCount == 0) {
+			MNP.HidePreloader ();
+			return;
+		}
 
 		List<string> scoreVals = new List<string> ();
 		List<string> scoreNames = new List<string> ();
@@ -476,17 +483,23 @@ public partial class menuman : MonoBehaviour {
 			ttt2.GetChild (1).GetChild (0).GetComponent<Text> ().text = "";
 		}
 
-		PlayerPrefs.SetString ("myFBName", scoreNames [findMe]);
-		ttt2.GetChild (1).GetChild (1).GetComponent<Text> ().text = scoreNames [findMe];
-		// The score is in thousandths of a second: 83456 gives "01:23.456". Only the minutes,
-		// seconds and milliseconds parts are shown.
-		TimeSpan t = TimeSpan.FromSeconds(float.Parse(scoreVals[findMe]) / 1000f);
-		int millisec = Mathf.FloorToInt(t.Milliseconds);
-		string answer = string.Format("{0:D2}:{1:D2}.{2:D3}", 
-			t.Minutes, 
-			t.Seconds, 
-			millisec);
-		ttt2.GetChild (1).GetChild (2).GetComponent<Text> ().text = answer;
+		TimeSpan t;
+		int millisec;
+		string answer;
+		// The player's own name and score are shown only when he is in the list.
+		if (findMe < _friendCount) {
+			PlayerPrefs.SetString ("myFBName", scoreNames [findMe]);
+			ttt2.GetChild (1).GetChild (1).GetComponent<Text> ().text = scoreNames [findMe];
+			// The score is in thousandths of a second: 83456 gives "01:23.456". Only the minutes,
+			// seconds and milliseconds parts are shown.
+			t = TimeSpan.FromSeconds(float.Parse(scoreVals[findMe]) / 1000f);
+			millisec = Mathf.FloorToInt(t.Milliseconds);
+			answer = string.Format("{0:D2}:{1:D2}.{2:D3}", 
+				t.Minutes, 
+				t.Seconds, 
+				millisec);
+			ttt2.GetChild (1).GetChild (2).GetComponent<Text> ().text = answer;
+		}
 	
 		// The label pairs max(1, findMe) with the entry above, which is that entry's 1-based rank.
 		// findMe 3 shows "3. " and the name at index 2; findMe 0 shows "1. " and the player's own
@@ -591,9 +604,9 @@ public partial class menuman : MonoBehaviour {
 	}
 
 	void doinvite(){
-		// The high score is formatted with three decimals in the current culture: 12.3456 becomes
-		// "12.346".
-		FB.AppRequest ("Try to last longer than me in the game Escape! My high score is " + PlayerPrefs.GetFloat ("highScore").ToString("0.000") + " seconds.", null, null, null, null, null, null, null);
+		// The high score is kept in thousandths of a second and shown in seconds with three
+		// decimals in the current culture: 12345.6 becomes "12.346".
+		FB.AppRequest ("Try to last longer than me in the game Escape! My high score is " + (PlayerPrefs.GetFloat ("highScore") / 1000f).ToString("0.000") + " seconds.", null, null, null, null, null, null, null);
 	}
 
 	public void die(){

@@ -12,6 +12,7 @@ public class spotscript : MonoBehaviour {
 		ll = GetComponent<Light>();
 		myL = FindObjectOfType<lightsc>();
 		ll.enabled = false;
+		spotcheck();
 	
 	}
 	
@@ -19,6 +20,7 @@ public class spotscript : MonoBehaviour {
 	
 		if(myL.stage > 2)
 		{
+			ll.enabled = true;
 			// About ten 0.05 steps reach the 0.5 cap.
 			if(ll.intensity < 0.5f)
 			{

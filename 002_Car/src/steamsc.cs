@@ -210,9 +210,9 @@ public class steamsc : MonoBehaviour {
 
   // Update is called once per frame
   void Update () {
-   // Runs one step of the lookup chain each time a find result has advanced LB_ind. indCh records
-   // which step has been requested.
-   if (indCh != LB_ind) {
+   // Runs one step of the lookup chain each time a find result has advanced LB_ind, up to the fifth
+   // name. indCh records which step has been requested.
+   if (indCh != LB_ind && LB_ind < 5) {
     indCh = LB_ind;
     SteamAPICall_t _SteamAPICall_t = SteamUserStats.FindLeaderboard (LBnames [LB_ind]);
     LeaderboardFindResult.Set (_SteamAPICall_t);
@@ -235,7 +235,8 @@ public class steamsc : MonoBehaviour {
      // LB_ind is raised first, so the handle lands at the index of the name that was requested.
      m_SteamLeaderboards[LB_ind - 1] = pCallback.m_hSteamLeaderboard;
      Debug.Log (LB_ind);
-    } else {
+    }
+    if (LB_ind == 5) {
      // Once all boards are known, starting scores are uploaded once per machine, guarded by the
      // PlayerPrefs key. Level Reached starts at 1 and the rest at 0.
      if (!PlayerPrefs.HasKey ("firsttimescoresonly6")) {
@@ -250,7 +251,8 @@ public class steamsc : MonoBehaviour {
     }
 
    } else {
-    if (!PlayerPrefs.HasKey ("firsttimescoresonly6")) {
+    // A failed lookup leaves handles unset, so nothing is uploaded or saved until all five are known.
+    if (!PlayerPrefs.HasKey ("firsttimescoresonly6") && LB_ind == 5) {
      UploadScore (0, 0);
      UploadScore (0, 1);
      UploadScore (0, 2);
@@ -353,6 +355,10 @@ public class steamsc : MonoBehaviour {
        } else {
         Esegment.FindChild ("L" + 0.ToString ()).GetChild (2).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nScore.ToString ();
        }
+      }
+      // Steam returns every friend whatever the range; the rows end at L11.
+      if (i >= 11) {
+       continue;
       }
       Esegment.FindChild ("L" + (i + 1).ToString ()).gameObject.SetActive (true);
       Esegment.FindChild ("L" + (i + 1).ToString ()).GetChild (0).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nGlobalRank.ToString ();

@@ -229,6 +229,7 @@ namespace UnityEngine
 	{
 		// Anchored at the parent's centre: the anchored position is the local position's x and y.
 		public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
+		public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
 		public Vector2 sizeDelta = new Vector2(100, 100);
 		public Rect rect => new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y);
 	}

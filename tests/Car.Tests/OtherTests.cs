@@ -58,9 +58,13 @@ public class OtherTests
 		Assert.EndsWith("state=endPanelComeLeft", Play.Do("show endPanel"));
 		Assert.EndsWith("state=endPanelGoRight", Play.Do("show storePanel"));
 
-		// Retry reloads this scene straight into the run; reset loads the game scene.
+		// Retry reloads this scene straight into the run, in normal time after a slow motion; reset
+		// loads the game scene.
+		Play.Do("call buttons handle power");
+		Play.Do("wait 0.3");
 		Play.Do("call buttons handle retry");
 		Play.Do("wait 1");
+		Assert.Equal(1f, Time.timeScale);
 		Assert.StartsWith("active=False", Play.Do("show RoadsMove"));
 		Assert.Equal("0", Play.Do("prefs docont"));
 		Play.Do("call buttons handle reset");

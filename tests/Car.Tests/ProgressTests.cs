@@ -60,6 +60,24 @@ public class ProgressTests
 		PlayerPrefs.SetInt("mission_lev", 10);
 		Run(121);
 		Assert.Equal("101", Play.Do("prefs mission_do"));
+		// Level 5's second goal: three doughnuts, each ultimate skid here ended by a drift.
+		PlayerPrefs.SetInt("mission_lev", 5);
+		PlayerPrefs.SetString("mission_do", "000");
+		Play.Do("call menu handleb home");
+		Play.Do("wait 1");
+		Play.Do("call menu handleb retry2");
+		Play.Do("wait 3");
+		for (int i = 0; i < 3; i++)
+		{
+			Play.Do("press TurnLeft");
+			Play.Do("wait 2.5");
+			Play.Do("press Space");
+			Play.Do("wait 0.2");
+			Play.Do("release Space");
+			Play.Do("release TurnLeft");
+			Play.Do("wait 1");
+		}
+		Assert.Equal("010", Play.Do("prefs mission_do"));
 		Assert.Empty(Engine.Errors);
 	}
 

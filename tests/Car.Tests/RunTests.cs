@@ -20,6 +20,8 @@ public class RunTests
 	// The pop-up notices shown so far (doinfo spawns a new one each time).
 	static string[] Infos() => Object.FindObjectsOfType<Text>().Select(t => t.text).ToArray();
 
+	static int Trails() => Object.FindObjectsOfType<GameObject>().Count(g => g.name == "SkidTrail(Clone)");
+
 	[Fact]
 	public void TurnLeftTurnsTheCarStandoffSlowsItAndKeysReachTheButtons()
 	{
@@ -69,7 +71,16 @@ public class RunTests
 		Play.Do("release TurnLeft");
 		Play.Do("wait 0.5");
 		Assert.Contains("</color>: Ultimate Skid! +", Play.Do("show marker/row1"));
+		// A drift (standoff while turning) leaves rear trails; the game over spawns no more.
+		Play.Do("press TurnLeft");
+		Play.Do("wait 0.2");
+		Play.Do("press Space");
+		Play.Do("wait 1");
+		int trails = Trails();
+		Assert.True(trails > 0);
 		Play.Do("hit Car Dangerous");
+		Play.Do("wait 0.1");
+		Assert.Equal(trails, Trails());
 		Play.Do("wait 0.3");
 		Play.Do("call menu phoeca");
 		Play.Do("wait 1.5");
@@ -91,8 +102,9 @@ public class RunTests
 		Play.Do("hit Car juggle");
 		Play.Do("wait 1");
 		Assert.Contains("</color>: Juggle! +", Play.Do("show marker/row0"));
-		// Night comes 40 s into the run.
+		// Night comes 40 s into the run, and the spot light with it.
 		Play.Do("wait 36");
+		Assert.DoesNotContain("off=Light", Play.Do("show spot"));
 		Play.Do("hit Car Untagged fence1");
 		Assert.StartsWith("active=False", Play.Do("show Fence1/fence1"));
 		Assert.StartsWith("active=True", Play.Do("show Fence3/fence3"));

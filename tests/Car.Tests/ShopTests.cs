@@ -64,6 +64,12 @@ public class ShopTests
 		Assert.Equal("03/25", Play.Do("show unlohow"));
 		Assert.EndsWith("state=p4out", Play.Do("show Button_p4"));
 		Assert.True(StartButton().interactable);
+
+		// Car 20's stated goal, 2000 shortcuts, unlocks it at the menu's next start.
+		PlayerPrefs.SetInt("skyline 20", 2000);
+		Play.Do("call menu handleb home");
+		Play.Do("wait 1");
+		Assert.Equal('1', Play.Do("prefs myskins")[20]);
 	}
 
 	[Fact]
@@ -106,6 +112,11 @@ public class ShopTests
 		// Back from 2: flags 1, 0 and 43 are owned, so 42 is next.
 		Play.Do("call menu handleFlag -1");
 		Assert.Equal("flags/flags42", flag.sprite.name);
+
+		// With every flag bought the flag tab keeps a focused button for the controller.
+		PlayerPrefs.SetInt("flag_lev", 44);
+		Play.Do("call menu handlest 13");
+		Assert.EndsWith("selected=ts_b_11", Play.Do("show EventSystem"));
 	}
 
 	[Fact]

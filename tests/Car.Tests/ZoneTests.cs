@@ -35,7 +35,8 @@ public class ZoneTests
 		Assert.Equal("Close Call! +35", Play.Do("show Text(Clone)"));
 		Play.Do("wait 2");
 		Play.Do("exit trigger Secret");
-		Play.Do("wait 1");
+		// The shown score counts up to the total.
+		Play.Do("wait 4");
 		Assert.Equal("70", Play.Do("show score"));
 
 		Play.Do("enter trigger mbase");
@@ -98,10 +99,12 @@ public class ZoneTests
 		// 35 × 1.5.
 		Play.Do("exit trigger Dangerous");
 		Play.Do("wait 1");
-		Assert.Equal("87", Play.Do("show score"));
 		Play.Do("wait 2");
 		Assert.Equal("1.0", Play.Do("show mult"));
 		Assert.Equal("AVERAGE", Play.Do("show mult/x"));
+		// The shown score counts up to the total.
+		Play.Do("wait 3");
+		Assert.Equal("87", Play.Do("show score"));
 		Assert.Empty(Engine.Errors);
 	}
 

@@ -164,15 +164,15 @@ namespace UnitySampleAssets.Vehicles.Car
 
 				if (isDev) {
 					if (Input.touchCount == 2) {
-						if (Input.GetTouch (0).position.y < Screen.width / 2) {
-							if (Input.GetTouch (1).position.y < Screen.width / 2) {
+						if (Input.GetTouch (0).position.y < Screen.height / 2) {
+							if (Input.GetTouch (1).position.y < Screen.height / 2) {
 								if ((Input.GetTouch (0).position.x > Screen.width / 2 && Input.GetTouch (1).position.x < Screen.width / 2) || (Input.GetTouch (1).position.x > Screen.width / 2 && Input.GetTouch (0).position.x < Screen.width / 2)) {
 									v = 1f;
 								}
 							}
 						}
 					} else if (Input.touchCount == 1) {
-						if (Input.GetTouch (0).position.y < Screen.width / 2) {
+						if (Input.GetTouch (0).position.y < Screen.height / 2) {
 							if (Input.GetTouch (0).position.x > Screen.width / 2) {
 								if (rh < 0) {
 									rh = 0;

@@ -98,7 +98,7 @@ parExplo1=particlepool.prefabs["CFX2_WWExplosion NoTrail"];
         void delool()
         {
 
-            transform.rotation.SetLookRotation(GetComponent<Rigidbody>().velocity);
+            transform.rotation=Quaternion.LookRotation(GetComponent<Rigidbody>().velocity);
             Invoke("delool",0.25f);
 
 

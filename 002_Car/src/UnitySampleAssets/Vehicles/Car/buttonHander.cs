@@ -323,11 +323,18 @@ namespace UnitySampleAssets.Vehicles.Car {
 				myMan.didStart = true;
 			} else if (mys == "reset") {
 				// docont tells the next Start whether to skip the title menu: 0 after reset, 1
-				// after retry.
+				// after retry. A slow motion still going is ended, since the time scale outlives
+				// the scene.
 				PlayerPrefs.SetInt ("docont", 0);
+				CancelInvoke ("slowmo");
+				Time.timeScale = 1.0f;
+				Time.fixedDeltaTime = 0.02f;
 				Application.LoadLevel (0);
 			} else if (mys == "retry") {
 				PlayerPrefs.SetInt ("docont", 1);
+				CancelInvoke ("slowmo");
+				Time.timeScale = 1.0f;
+				Time.fixedDeltaTime = 0.02f;
 				Application.LoadLevel (1);
 			} else if (mys == "storein") {
 				initStore ();

@@ -81,8 +81,8 @@ namespace UnitySampleAssets.Vehicles.Car
 
         void FixedUpdate()
 		{
-			// After game over, the skid state is reset on every step, but the checks below still
-			// run in the same step.
+			// After game over, the skid state is reset on every step and the checks below are
+			// skipped, so no new trail is spawned.
 			if(myman.gameOver)
 			{
 				if(AS && AS.isPlaying && skidv>0)
@@ -95,16 +95,17 @@ namespace UnitySampleAssets.Vehicles.Car
 					trailer.parent=null;
 				leavingSkidTrail=false;
                 PS.enableEmission = false;
+				return;
 			}
 			// A wheel counts as on the skidding side in three cases: a right wheel steering left,
 			// a left wheel steering right while not drifting, or any rear wheel while drifting.
 			if((isRight && myc.stee<0f) || (!isRight && myc.stee>0f && !myc.isDrift) || (myc.isDrift && !isFront))
 			{
 				
-				// ch is the change in yaw since this branch last ran. It does not handle the 0/360
-				// wrap, so going from 359 to 1 gives 358.
+				// ch is the change in yaw since this branch last ran, across the 0/360 wrap, so
+				// going from 359 to 1 gives 2.
 				d2=transform.rotation.eulerAngles.y;
-				d1=prevX-d2;
+				d1=Mathf.DeltaAngle(d2,prevX);
 				ch=Mathf.Abs(d1);
 				prevX=transform.rotation.eulerAngles.y;
 				// Because && binds tighter, a rear wheel that is drifting skids whatever ch is.
@@ -192,13 +193,12 @@ namespace UnitySampleAssets.Vehicles.Car
                             else
                             {
 
-								// Here the check runs before ulskid is incremented, so mission 5
-								// completes when the fourth ultimate skid ends. In the branch
-								// below, the check runs after the increment.
+                                myman.ulskid++;
+
+								// As in the branch below, the check runs after the increment, so
+								// mission 5 completes when the third ultimate skid ends.
 								if(mmm.misslev==5 && myman.ulskid==3 && !mmm.missdo2)
 	                      			 mmm.finmiss(1);
-
-                                myman.ulskid++;
 
                                 nskids = skidv / 70;
                                 if (nskids == 1)

@@ -227,12 +227,12 @@ namespace UnitySampleAssets.Vehicles.Car
 		}
 		void calcflips () {
 			flipc++;
-			// Samples every 0.1 s of scaled time and stops after 19 samples. diffAngles sums how
-			// far the car and deatherV turned over that window.
+			// Samples every 0.1 s of scaled time and stops after 19 samples. diffAngles sums the
+			// mean of how far the car and deatherV turned over that window.
 			if (flipc >= 19) {
 				CancelInvoke ("calcflips");
 			}
-			diffAngles += Quaternion.Angle (transform.rotation, prevAngles1) + Quaternion.Angle (deatherV.rotation, prevAngles2) / 2;
+			diffAngles += (Quaternion.Angle (transform.rotation, prevAngles1) + Quaternion.Angle (deatherV.rotation, prevAngles2)) / 2;
 			prevAngles1 = transform.rotation;
 			prevAngles2 = deatherV.rotation;
 		}
@@ -590,7 +590,7 @@ namespace UnitySampleAssets.Vehicles.Car
 
 
 	public void docam () {
-		CancelInvoke ("docam");
+		CancelInvoke ("docam1");
 		Invoke ("docam1", 0.421f);
 	}
 		void checkpos () {

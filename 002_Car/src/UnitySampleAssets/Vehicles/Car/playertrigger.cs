@@ -239,12 +239,12 @@ public class playertrigger : MonoBehaviour
 		s3 = false;
 	}
 
-	void onTriggerStay(Collider col){
+	void OnTriggerStay(Collider col){
 		if (t2) {
 			return;
 		}
 	
-		colt = GetComponent<Collider> ().tag;
+		colt = col.tag;
 
 		if (colt.StartsWith ("Sand")) {
 			inSand = true;

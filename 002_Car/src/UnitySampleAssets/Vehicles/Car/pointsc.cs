@@ -195,7 +195,7 @@ public class pointsc : MonoBehaviour
 			} else {
 				currpoints += 1;
 			}
-			currpoints = mypoints;
+			currpoints = Mathf.Min (currpoints, mypoints);
 
 			myt.text = ""+currpoints;
 		}

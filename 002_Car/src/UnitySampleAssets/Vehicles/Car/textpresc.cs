@@ -202,7 +202,7 @@ namespace UnitySampleAssets.Vehicles.Car
 				pos2.y=Random.Range(-50,50);
 				pos2.z=50;
 				GetComponent<RectTransform>().localRotation=(Quaternion.identity);
-				GetComponent<RectTransform>().anchoredPosition=(pos2);
+				GetComponent<RectTransform>().anchoredPosition3D=(pos2);
 				lp=transform.localPosition;
 				// Moves the text one unit along local z after placing it at depth 50.
 				lp.z--;

@@ -4,7 +4,7 @@ using PathologicalGames;
 namespace UnitySampleAssets.Vehicles.Car
 {
 	public class turret2 : MonoBehaviour {
-		float rate;
+		float rate=5;
 		public bool enabledd=true;
 		float dist=99999f;
 		bool didsta=false;
