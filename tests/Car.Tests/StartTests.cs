@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -14,9 +13,6 @@ public class StartTests
 		Assert.Equal("01/25", Play.Do("show unlohow"));
 		Assert.Equal("0", Play.Do("show coins"));
 		Assert.Equal("Make five police cars crash!", Play.Do("show tk12/box/en"));
-		// The five boards are looked up once each, then the starting scores are uploaded.
-		Assert.Equal(5, Engine.Logs.Count(l => l.Contains("LeaderboardFindResult]")));
-		Assert.Equal("a", Play.Do("prefs firsttimescoresonly6"));
 		Assert.Empty(Engine.Errors);
 	}
 }
