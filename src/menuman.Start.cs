@@ -1,5 +1,5 @@
 using UnityEngine;
-using ARabic;
+using ArabicSupport;
 
 
 using Facebook;
