@@ -20,7 +20,7 @@ public class ProgressTests
 	public void MissionGoalsAreSavedAndTheThirdRaisesTheLevel()
 	{
 		Play.Scene();
-		// Level 2 with its matador goal done: standoff scoring is not in the first commit.
+		// Level 2 with its matador goal done: nothing in the game scores standoffs.
 		PlayerPrefs.SetInt("mission_lev", 2);
 		PlayerPrefs.SetString("mission_do", "010");
 		Play.Do("call menu handleb lang1");
@@ -190,7 +190,7 @@ public class ProgressTests
 		Play.Do("wait 1");
 		Assert.Equal("1", Play.Do("prefs did_tut_0"));
 		Assert.Equal("(not set)", Play.Do("prefs unlockfirstcarNn"));
-		// Lessons 2 and 3 count standoffs, which nothing in the first commit scores: finished as
+		// Lessons 2 and 3 count standoffs, which nothing in the game scores: finished as
 		// their counters would.
 		Play.Do("call tutorial fin 2");
 		Play.Do("wait 1");
