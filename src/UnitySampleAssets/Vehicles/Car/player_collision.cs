@@ -409,14 +409,13 @@ namespace UnitySampleAssets.Vehicles.Car
 
                 // The body must be non-kinematic for the explosion force to move it.
                 GetComponent<Rigidbody>().isKinematic = false;
-                ee = particlepool.Spawn(parExplo1, transform.position + Vector3.up * 2, Quaternion.identity);
+                particlepool.Spawn(parExplo1, transform.position + Vector3.up * 2, Quaternion.identity);
                 
                 Invoke("dier", .025f);
                 Invoke("explo", .05f);
                 
             }
         }
-        Transform ee;
         bool candeb;
     }
 }
