@@ -60,12 +60,12 @@ namespace UnitySampleAssets.Vehicles.Car
 			timeWALL=Time.time;	
 		    myGG = Camera.main.GetComponent<CameraFilterPack_FX_Glitch1> ();	
 		    pt=GameObject.FindObjectOfType<playertrigger> ();
-		    GameObject aa;
+		    GameObject cube;
 		    // This cube exists only to borrow its mesh for the detached flag and is destroyed at
 		    // once.
-		    aa = GameObject.CreatePrimitive(PrimitiveType.Cube);
-		    cmesh=aa.GetComponent<MeshFilter> ().mesh;
-		    Object.Destroy (aa.gameObject);
+		    cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
+		    cmesh=cube.GetComponent<MeshFilter> ().mesh;
+		    Object.Destroy (cube.gameObject);
 		    mymen = GameObject.FindObjectOfType<menuman> ();
 			
 			if (tag == "Player") {
