@@ -183,7 +183,7 @@ namespace UnitySampleAssets.Vehicles.Car
 			Camera.main.GetComponent<GlitchEffect> ().enabled = false;
 			expfo.x=Random.Range(-100f,100f);	
 			expfo.y=Random.Range(10f,50f);		
-			expfo.z=Random.Range(-100f,100f)*1f;	
+			expfo.z=Random.Range(-100f,100f);	
 			// The direction always points upward (y is 10 to 50), and its strength is an integer
 			// from 10 to 49 scaled by timeScale.
 			expfo=Random.Range(10,50)*expfo.normalized*Time.timeScale;
@@ -297,7 +297,7 @@ namespace UnitySampleAssets.Vehicles.Car
 			// ntt is 0 only on the first dip, which hands over to sm1 for the camera swing. Later
 			// dips bounce straight back up through fastmo.
 			if (ntt==0) {
-				Invoke ("sm1", 1f*Time.timeScale);
+				Invoke ("sm1", Time.timeScale);
 			} else {
 				if (ntt<8) {
 					Invoke ("fastmo",1.5f*Time.timeScale);
