@@ -24,7 +24,7 @@ public class playertrigger : MonoBehaviour
 	private CarController CACO;
 	private Vector3 sandpos;
 	public bool cond;
-	private FollowTarget ff;
+	private FollowTarget myFollow;
 	private int missv;
 	private string colt;
 	public bool s1,s2,s3;
@@ -54,7 +54,7 @@ public class playertrigger : MonoBehaviour
 	void Start()
 	{
 		CACO = FindObjectOfType<CarController> ();
-		ff = FindObjectOfType<FollowTarget> ();
+		myFollow = FindObjectOfType<FollowTarget> ();
 		// Only the player's car spawns sand debris, every 0.05 s while inSand.
 		if (transform.root.tag == "Player") {
 			isP = true;
@@ -154,7 +154,7 @@ public class playertrigger : MonoBehaviour
 			texter=otherpool.Spawn (textpre);
 			myMan.closecall++;
 			texter.GetComponent<textpresc> ().doer ("Close Call! +",missv);
-			ff.sha();
+			myFollow.sha();
 
 			if(isTut){
 				if (mmm.tutMan.currTut == 1) {
@@ -286,7 +286,7 @@ public class playertrigger : MonoBehaviour
 										}
 									}
 								}
-								ff.sha2 ();
+								myFollow.sha2 ();
 							}
 						}
 					}
