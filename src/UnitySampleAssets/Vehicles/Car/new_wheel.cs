@@ -62,10 +62,10 @@ namespace UnitySampleAssets.Vehicles.Car
 		}
 		
 		float ch;
-		float prevX;
+		float prevYaw;
 
-		float d1;
-		float d2;
+		float delta;
+		float yaw;
 		int d3;
 		bool isUlSkid;
 		int nskids;
@@ -104,10 +104,10 @@ namespace UnitySampleAssets.Vehicles.Car
 				
 				// ch is the change in yaw since this branch last ran, across the 0/360 wrap, so
 				// going from 359 to 1 gives 2.
-				d2=transform.rotation.eulerAngles.y;
-				d1=Mathf.DeltaAngle(d2,prevX);
-				ch=Mathf.Abs(d1);
-				prevX=transform.rotation.eulerAngles.y;
+				yaw=transform.rotation.eulerAngles.y;
+				delta=Mathf.DeltaAngle(yaw,prevYaw);
+				ch=Mathf.Abs(delta);
+				prevYaw=transform.rotation.eulerAngles.y;
 				// Because && binds tighter, a rear wheel that is drifting skids whatever ch is.
 				if(ch>2f && !myc.isDrift || (myc.isDrift && !isFront))
 				{
