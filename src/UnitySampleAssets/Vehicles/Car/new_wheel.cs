@@ -66,11 +66,11 @@ namespace UnitySampleAssets.Vehicles.Car
 
 		float delta;
 		float yaw;
-		int d3;
+		int doubled;
 		bool isUlSkid;
 		int nskids;
 		bool leavingSkidTrail;
-		int d4;
+		int bonus;
 		bool imagskid;
 		string mr;
 
@@ -187,8 +187,8 @@ namespace UnitySampleAssets.Vehicles.Car
                             else if (skidv < 70)
                             {
                                 texter = otherpool.Spawn(textpre);
-                                d3 = skidv * 2;
-                                texter.GetComponent<textpresc>().doer("Ultimate Skid! +", d3);
+                                doubled = skidv * 2;
+                                texter.GetComponent<textpresc>().doer("Ultimate Skid! +", doubled);
                             }
                             else
                             {
@@ -209,8 +209,8 @@ namespace UnitySampleAssets.Vehicles.Car
                                 else
                                 {
                                     texter = otherpool.Spawn(textpre);
-                                    d4 = nskids * 200;
-                                    texter.GetComponent<textpresc>().doer("Ultimate Skid! +", d4);
+                                    bonus = nskids * 200;
+                                    texter.GetComponent<textpresc>().doer("Ultimate Skid! +", bonus);
                                 }
                             }
                         }
@@ -247,8 +247,8 @@ namespace UnitySampleAssets.Vehicles.Car
 							else if(skidv<70)
 							{
 								texter = otherpool.Spawn(textpre);
-								d3=skidv*2;
-								texter.GetComponent<textpresc>().doer("Major Skid! +",d3);
+								doubled=skidv*2;
+								texter.GetComponent<textpresc>().doer("Major Skid! +",doubled);
 							}
 							else
 							{
@@ -261,8 +261,8 @@ namespace UnitySampleAssets.Vehicles.Car
 								else
 								{
 									texter = otherpool.Spawn(textpre);
-									d4=nskids*200;
-									texter.GetComponent<textpresc>().doer("Ultimate Skid! +",d4);
+									bonus=nskids*200;
+									texter.GetComponent<textpresc>().doer("Ultimate Skid! +",bonus);
 								}
 								myman.ulskid++;
 
