@@ -8,9 +8,9 @@ namespace UnitySampleAssets.Vehicles.Car {
 		new_wheel w4;
 		Transform myP;
 		Transform myP2;
-		float v1;
-		float v2;
-		float v3;
+		float tiltX;
+		float tiltZ;
+		float tilt;
 		managerSc mym;
 		Quaternion lR;
 		AudioSource myau;
@@ -41,25 +41,25 @@ namespace UnitySampleAssets.Vehicles.Car {
 				myPd ();
 			}
 			lR = myP.localRotation;
-			v1 = lR.x;
-			v2 = lR.z;
-			if (v1 > 180) {
-				v1 = v1 - 360;
+			tiltX = lR.x;
+			tiltZ = lR.z;
+			if (tiltX > 180) {
+				tiltX = tiltX - 360;
 			}
-			if (v2 > 180) {
-				v2 = v2 - 360;
+			if (tiltZ > 180) {
+				tiltZ = tiltZ - 360;
 			}
-			v1 = Mathf.Abs (v1);
-			v2 = Mathf.Abs (v2);
-			v3 = v1 + v2;
+			tiltX = Mathf.Abs (tiltX);
+			tiltZ = Mathf.Abs (tiltZ);
+			tilt = tiltX + tiltZ;
 			// The sound starts above 0.1 and stops only below 0.05. Between the two it keeps its
 			// state, so it does not flicker.
-			if (v3 > 0.1f) {
+			if (tilt > 0.1f) {
 				// Starts a new skid only when none is playing.
 				if (myau == null || !myau.isPlaying) {
 					myau = SoundManager.PlaySFX (gameObject, "skid2", false, 0f, float.MaxValue, float.MaxValue, null, SoundDuckingSetting.DoNotDuck, 0.0f, 1.0f);
 				}
-			} else if (v3 < 0.05f) {
+			} else if (tilt < 0.05f) {
 				if (myau != null) {
 					if (myau.isPlaying == true) {
 						SoundManager.StopSFXObject (gameObject);
