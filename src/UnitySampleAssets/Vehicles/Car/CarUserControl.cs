@@ -45,7 +45,7 @@ namespace UnitySampleAssets.Vehicles.Car
 			isDev = false;
         }
 
-		private float exx;
+		private float cap;
 		private bool don;
 
         private void Update()
@@ -259,18 +259,18 @@ namespace UnitySampleAssets.Vehicles.Car
 				// rh ramps by h/20 per frame; a full key takes 30 frames to reach the 1.5 cap.
 				rh += h / 20;
 
-				exx = 1.5f;
+				cap = 1.5f;
 				if (steer) {
 					// Stick steering caps rh at its own scaled value, so a stick at 0.4 caps it at
 					// 0.6.
-					exx = Mathf.Abs(h*1.5f);
+					cap = Mathf.Abs(h*1.5f);
 				}
-				if (rh > exx) {
-					rh = exx;
+				if (rh > cap) {
+					rh = cap;
 				}
 
-				if (rh < -exx) {
-					rh = -exx;
+				if (rh < -cap) {
+					rh = -cap;
 				}
 				// The label shows tutc1/7.5, so 750 reads 100.0%; don makes fin(0) fire once until
 				// tutc1 drops below 750.
