@@ -7,7 +7,7 @@ namespace UnitySampleAssets.Vehicles.Car {
 		new_wheel w3;
 		new_wheel w4;
 		Transform myP;
-		Transform myP2;
+		Transform player;
 		float tiltX;
 		float tiltZ;
 		float tilt;
@@ -17,14 +17,14 @@ namespace UnitySampleAssets.Vehicles.Car {
 		public bool enableda = true;
 		// Use this for initialization
 		void Start () {
-			myP2 = GameObject.FindGameObjectWithTag ("Player").transform;
+			player = GameObject.FindGameObjectWithTag ("Player").transform;
 			mym = FindObjectOfType<managerSc> ();
 		}
 		/// <summary>
 		/// The tilting part is child 1 of child 0 of the Player, looked up lazily from Update.
 		/// </summary>
 		public void myPd(){
-			myP = myP2.GetChild(0).GetChild(1);
+			myP = player.GetChild(0).GetChild(1);
 		}
 
 		// Update is called once per frame
