@@ -46,7 +46,7 @@ namespace UnitySampleAssets.Vehicles.Car
         }
 
 		private float cap;
-		private bool don;
+		private bool done;
 
         private void Update()
         {
@@ -272,7 +272,7 @@ namespace UnitySampleAssets.Vehicles.Car
 				if (rh < -cap) {
 					rh = -cap;
 				}
-				// The label shows tutc1/7.5, so 750 reads 100.0%; don makes fin(0) fire once until
+				// The label shows tutc1/7.5, so 750 reads 100.0%; done makes fin(0) fire once until
 				// tutc1 drops below 750.
 				if (isTut && mmm.tutMan.currTut == 0) {
 					
@@ -280,12 +280,12 @@ namespace UnitySampleAssets.Vehicles.Car
 					if (tutc1 > 0) {
 						mmm.tutMan.olivz.text = (tutc1 / 7.5f).ToString ("0.0") + "%";
 					}
-					if (tutc1 > 750 && don==false) {
-						don = true;
+					if (tutc1 > 750 && done==false) {
+						done = true;
 						mmm.tutMan.fin (0);
 					}
 					if (tutc1 < 750) {
-						don = false;
+						done = false;
 					}
 				}
 				if (Input.GetButton ("AltStandoff") || Input.GetButton ("menuOK") || Input.GetButton ("Space")) {
