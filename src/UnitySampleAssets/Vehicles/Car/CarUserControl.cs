@@ -45,8 +45,8 @@ namespace UnitySampleAssets.Vehicles.Car
 			isDev = false;
         }
 
-		private float exx;
-		private bool don;
+		private float cap;
+		private bool done;
 
         private void Update()
         {
@@ -259,20 +259,20 @@ namespace UnitySampleAssets.Vehicles.Car
 				// rh ramps by h/20 per frame; a full key takes 30 frames to reach the 1.5 cap.
 				rh += h / 20;
 
-				exx = 1.5f;
+				cap = 1.5f;
 				if (steer) {
 					// Stick steering caps rh at its own scaled value, so a stick at 0.4 caps it at
 					// 0.6.
-					exx = Mathf.Abs(h*1.5f);
+					cap = Mathf.Abs(h*1.5f);
 				}
-				if (rh > exx) {
-					rh = exx;
+				if (rh > cap) {
+					rh = cap;
 				}
 
-				if (rh < -exx) {
-					rh = -exx;
+				if (rh < -cap) {
+					rh = -cap;
 				}
-				// The label shows tutc1/7.5, so 750 reads 100.0%; don makes fin(0) fire once until
+				// The label shows tutc1/7.5, so 750 reads 100.0%; done makes fin(0) fire once until
 				// tutc1 drops below 750.
 				if (isTut && mmm.tutMan.currTut == 0) {
 					
@@ -280,12 +280,12 @@ namespace UnitySampleAssets.Vehicles.Car
 					if (tutc1 > 0) {
 						mmm.tutMan.olivz.text = (tutc1 / 7.5f).ToString ("0.0") + "%";
 					}
-					if (tutc1 > 750 && don==false) {
-						don = true;
+					if (tutc1 > 750 && done==false) {
+						done = true;
 						mmm.tutMan.fin (0);
 					}
 					if (tutc1 < 750) {
-						don = false;
+						done = false;
 					}
 				}
 				if (Input.GetButton ("AltStandoff") || Input.GetButton ("menuOK") || Input.GetButton ("Space")) {

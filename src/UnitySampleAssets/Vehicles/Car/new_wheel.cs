@@ -62,15 +62,15 @@ namespace UnitySampleAssets.Vehicles.Car
 		}
 		
 		float ch;
-		float prevX;
+		float prevYaw;
 
-		float d1;
-		float d2;
-		int d3;
+		float delta;
+		float yaw;
+		int doubled;
 		bool isUlSkid;
 		int nskids;
 		bool leavingSkidTrail;
-		int d4;
+		int bonus;
 		bool imagskid;
 		string mr;
 
@@ -104,10 +104,10 @@ namespace UnitySampleAssets.Vehicles.Car
 				
 				// ch is the change in yaw since this branch last ran, across the 0/360 wrap, so
 				// going from 359 to 1 gives 2.
-				d2=transform.rotation.eulerAngles.y;
-				d1=Mathf.DeltaAngle(d2,prevX);
-				ch=Mathf.Abs(d1);
-				prevX=transform.rotation.eulerAngles.y;
+				yaw=transform.rotation.eulerAngles.y;
+				delta=Mathf.DeltaAngle(yaw,prevYaw);
+				ch=Mathf.Abs(delta);
+				prevYaw=transform.rotation.eulerAngles.y;
 				// Because && binds tighter, a rear wheel that is drifting skids whatever ch is.
 				if(ch>2f && !myc.isDrift || (myc.isDrift && !isFront))
 				{
@@ -187,8 +187,8 @@ namespace UnitySampleAssets.Vehicles.Car
                             else if (skidv < 70)
                             {
                                 texter = otherpool.Spawn(textpre);
-                                d3 = skidv * 2;
-                                texter.GetComponent<textpresc>().doer("Ultimate Skid! +", d3);
+                                doubled = skidv * 2;
+                                texter.GetComponent<textpresc>().doer("Ultimate Skid! +", doubled);
                             }
                             else
                             {
@@ -209,8 +209,8 @@ namespace UnitySampleAssets.Vehicles.Car
                                 else
                                 {
                                     texter = otherpool.Spawn(textpre);
-                                    d4 = nskids * 200;
-                                    texter.GetComponent<textpresc>().doer("Ultimate Skid! +", d4);
+                                    bonus = nskids * 200;
+                                    texter.GetComponent<textpresc>().doer("Ultimate Skid! +", bonus);
                                 }
                             }
                         }
@@ -247,8 +247,8 @@ namespace UnitySampleAssets.Vehicles.Car
 							else if(skidv<70)
 							{
 								texter = otherpool.Spawn(textpre);
-								d3=skidv*2;
-								texter.GetComponent<textpresc>().doer("Major Skid! +",d3);
+								doubled=skidv*2;
+								texter.GetComponent<textpresc>().doer("Major Skid! +",doubled);
 							}
 							else
 							{
@@ -261,8 +261,8 @@ namespace UnitySampleAssets.Vehicles.Car
 								else
 								{
 									texter = otherpool.Spawn(textpre);
-									d4=nskids*200;
-									texter.GetComponent<textpresc>().doer("Ultimate Skid! +",d4);
+									bonus=nskids*200;
+									texter.GetComponent<textpresc>().doer("Ultimate Skid! +",bonus);
 								}
 								myman.ulskid++;
 
