@@ -66,7 +66,7 @@ namespace UnitySampleAssets.Vehicles.Car
 
 		float delta;
 		float yaw;
-		int doubled;
+		int points;
 		bool isUlSkid;
 		int nskids;
 		bool leavingSkidTrail;
@@ -187,8 +187,8 @@ namespace UnitySampleAssets.Vehicles.Car
                             else if (skidv < 70)
                             {
                                 texter = otherpool.Spawn(textpre);
-                                doubled = skidv * 2;
-                                texter.GetComponent<textpresc>().doer("Ultimate Skid! +", doubled);
+                                points = skidv * 2;
+                                texter.GetComponent<textpresc>().doer("Ultimate Skid! +", points);
                             }
                             else
                             {
@@ -247,8 +247,8 @@ namespace UnitySampleAssets.Vehicles.Car
 							else if(skidv<70)
 							{
 								texter = otherpool.Spawn(textpre);
-								doubled=skidv*2;
-								texter.GetComponent<textpresc>().doer("Major Skid! +",doubled);
+								points=skidv*2;
+								texter.GetComponent<textpresc>().doer("Major Skid! +",points);
 							}
 							else
 							{
