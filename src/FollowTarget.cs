@@ -14,7 +14,7 @@ public class FollowTarget : MonoBehaviour
 
 
 	CameraFilterPack_TV_WideScreenHorizontal myC;
-	float ttt = -999;
+	float lastShake = -999;
 
 
 	menuman mmm;
@@ -56,12 +56,12 @@ public class FollowTarget : MonoBehaviour
 	public void sha2()
 	{
 		// Fires at most once every 10 seconds, and then only half the time.
-		if (Time.timeSinceLevelLoad - ttt < 10 || Random.Range(0f, 1f) < 0.5f)
+		if (Time.timeSinceLevelLoad - lastShake < 10 || Random.Range(0f, 1f) < 0.5f)
 		{
 			return;
 		}
 
-		ttt = Time.timeSinceLevelLoad;
+		lastShake = Time.timeSinceLevelLoad;
 
 		if (!mmm.isVR)
 		{
