@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class particlesc : MonoBehaviour {
 
-	ParticleSystem aa;
+	ParticleSystem particles;
 	// Use this for initialization
 	void Awake () {
 		// The ParticleSystem is fetched once, so pooled reuse does not look it up again.
-		aa=GetComponent<ParticleSystem>();
+		particles=GetComponent<ParticleSystem>();
 	}
 	
 	void OnSpawned () {

@@ -7,18 +7,18 @@ public class ringer : MonoBehaviour
         // Each call turns emission on with a 30% chance and off otherwise.
         if (Random.Range(0f, 1f) < .3f)
         {
-            ss.enableEmission = true;
+            particles.enableEmission = true;
         }
         else
         {
-            ss.enableEmission = false;
+            particles.enableEmission = false;
         }
     }
 
-    ParticleSystem ss;
+    ParticleSystem particles;
 
     void Awake()
     {
-        ss = GetComponent<ParticleSystem>();
+        particles = GetComponent<ParticleSystem>();
     }
 }
