@@ -14,9 +14,9 @@ public class totmonsc : MonoBehaviour {
 	}
 	
 	public void domon(){
-		Invoke("aa",.5f);
+		Invoke("startCount",.5f);
 	}
-	void aa(){
+	void startCount(){
 		all=true;
 	}	
 	
@@ -36,11 +36,11 @@ public class totmonsc : MonoBehaviour {
 			}else{
 				currpoints+=1;
 			}
-			myt.text=string.Empty+currpoints.ToString();
+			myt.text=currpoints.ToString();
 		}else{
 			all=false;
 			currpoints=totsco;
-			myt.text=string.Empty+currpoints.ToString();
+			myt.text=currpoints.ToString();
 		}
 	}
 }
