@@ -2,16 +2,16 @@ using UnityEngine;
 public class talksc : MonoBehaviour {
  public string sed;
  /// <summary>
- /// Clearing also cancels any other pending A, so a second doer within the second is cleared when
+ /// Clearing also cancels any other pending clear, so a second doer within the second is cleared when
  /// the first timer fires.
  /// </summary>
- void A () {
-  CancelInvoke("A");
+ void clear () {
+  CancelInvoke("clear");
   GetComponent<UnityEngine.UI.Text>().text=string.Empty;
  }
  public void doer (string sed) {
   GetComponent<UnityEngine.UI.Text>().text=sed;
-  Invoke("A",1f);
+  Invoke("clear",1f);
  }
  // Use this for initialization
  void Start () {
