@@ -11,17 +11,17 @@ public class moneysc : MonoBehaviour {
 
 
 	/// <summary>
-	/// mover and m2 call each other every second, so the coin bobs between y 0.5 and 2 forever.
+	/// mover and moveUp call each other every second, so the coin bobs between y 0.5 and 2 forever.
 	/// Each tween lasts 1 s, so they run back to back.
 	/// </summary>
 	void mover()
 	{
 
 		transform.DOMove (new Vector3(transform.position.x,.5f,transform.position.z),1f).SetEase(Ease.Linear);
-		Invoke ("m2", 1f);
+		Invoke ("moveUp", 1f);
 	}
 
-	void m2()
+	void moveUp()
 	{
 
 		transform.DOMove (new Vector3(transform.position.x,2f,transform.position.z),1f).SetEase(Ease.Linear);
