@@ -10,13 +10,12 @@ public class cursormove : MonoBehaviour {
 	bool isVisible=true;
 	Vector2 pos;
 	Vector2 shift;
-	GameObject LT;
+	GameObject lastHit;
 
 	void Start () {
 		myRec = GetComponent<RectTransform> ();
 		pos = myRec.anchoredPosition;
-		GameObject es = GameObject.Find ("EventSystem");
-		myEvent = es.GetComponent<EventSystem> ();
+		myEvent = GameObject.Find ("EventSystem").GetComponent<EventSystem> ();
 		myCam = GameObject.Find ("UI_Cam").GetComponent<Camera> ();
 		shift = new Vector2 (960, 540);
 		Cursor.visible = false;
@@ -59,14 +58,14 @@ public class cursormove : MonoBehaviour {
 		EventSystem.current.RaycastAll (pData, results);
 		// The topmost hit under the cursor becomes the selected object.
 		if (results.Count > 0) {
-			if (LT == null || myEvent.currentSelectedGameObject != results [0].gameObject) {
+			if (lastHit == null || myEvent.currentSelectedGameObject != results [0].gameObject) {
 				myEvent.SetSelectedGameObject (results [0].gameObject);
 			}
 			// A hit named Background selects its parent instead.
 			if (results [0].gameObject.name == "Background") {
 				myEvent.SetSelectedGameObject (results [0].gameObject.transform.parent.gameObject);
 			}
-			LT = results [0].gameObject;
+			lastHit = results [0].gameObject;
 		}else{
 			// Nothing under the cursor clears the selection.
 			myEvent.SetSelectedGameObject (null);
