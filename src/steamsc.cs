@@ -80,8 +80,7 @@ public class steamsc : MonoBehaviour {
    // With fewer than two entries there is no rival above the user. The user is shown as first, and
    // the target is the local highScore scaled the same way, e.g. 125000 gives 125.
    if (pCallback.m_cEntryCount < 2) {
-    string name=SteamFriends.GetPersonaName();
-    GameObject.Find("textnext").GetComponent<UnityEngine.UI.Text>().text=1.ToString()+". "+name;
+    GameObject.Find("textnext").GetComponent<UnityEngine.UI.Text>().text="1. "+SteamFriends.GetPersonaName();
     FindObjectOfType<countdowner>().target=PlayerPrefs.GetFloat("highScore",0f)/1000f;
    } else {
     int place = 0;
@@ -97,7 +96,7 @@ public class steamsc : MonoBehaviour {
     // Entry place-1 is then that rival, e.g. with the user at rank 7 it shows rank 6.
     if (place == 0) {
      SteamUserStats.GetDownloadedLeaderboardEntry (m_SteamLeaderboardEntries, 0, out leaderboardEntry, null, 0);
-     GameObject.Find("textnext").GetComponent<UnityEngine.UI.Text>().text=1.ToString()+". "+SteamFriends.GetFriendPersonaName(leaderboardEntry.m_steamIDUser);
+     GameObject.Find("textnext").GetComponent<UnityEngine.UI.Text>().text="1. "+SteamFriends.GetFriendPersonaName(leaderboardEntry.m_steamIDUser);
      FindObjectOfType<countdowner>().target=leaderboardEntry.m_nScore/1000f;
     } else {
      SteamUserStats.GetDownloadedLeaderboardEntry (m_SteamLeaderboardEntries, place-1, out leaderboardEntry, null, 0);
@@ -286,15 +285,15 @@ public class steamsc : MonoBehaviour {
       for (int i = 0; i < pCallback.m_cEntryCount; i++) {
        SteamUserStats.GetDownloadedLeaderboardEntry (m_SteamLeaderboardEntries, i, out leaderboardEntry, null, 0);
        if (leaderboardEntry.m_steamIDUser == SteamUser.GetSteamID ()) {
-        Esegment.FindChild ("L" + 0.ToString ()).gameObject.SetActive (true);
-        Esegment.FindChild ("L" + 0.ToString ()).GetChild (0).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nGlobalRank.ToString ();
-        Esegment.FindChild ("L" + 0.ToString ()).GetChild (1).GetComponent<UnityEngine.UI.Text> ().text = SteamFriends.GetFriendPersonaName (leaderboardEntry.m_steamIDUser);
+        Esegment.FindChild ("L0").gameObject.SetActive (true);
+        Esegment.FindChild ("L0").GetChild (0).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nGlobalRank.ToString ();
+        Esegment.FindChild ("L0").GetChild (1).GetComponent<UnityEngine.UI.Text> ().text = SteamFriends.GetFriendPersonaName (leaderboardEntry.m_steamIDUser);
         // LB_show 0 shows the score as a time. Any other value shows the raw number.
         if (LB_show == 0) {
-         Esegment.FindChild ("L" + 0.ToString ()).GetChild (2).GetComponent<UnityEngine.UI.Text> ().text = Scotime (leaderboardEntry.m_nScore);
+         Esegment.FindChild ("L0").GetChild (2).GetComponent<UnityEngine.UI.Text> ().text = Scotime (leaderboardEntry.m_nScore);
 
         } else {
-         Esegment.FindChild ("L" + 0.ToString ()).GetChild (2).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nScore.ToString ();
+         Esegment.FindChild ("L0").GetChild (2).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nScore.ToString ();
         }
 
        }
@@ -319,13 +318,13 @@ public class steamsc : MonoBehaviour {
      for (int i = 0; i < pCallback.m_cEntryCount; i++) {
       SteamUserStats.GetDownloadedLeaderboardEntry (m_SteamLeaderboardEntries, i, out leaderboardEntry, null, 0);
       if (leaderboardEntry.m_steamIDUser == SteamUser.GetSteamID ()) {
-       Esegment.FindChild ("L" + 0.ToString ()).gameObject.SetActive (true);
-       Esegment.FindChild ("L" + 0.ToString ()).GetChild (0).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nGlobalRank.ToString ();
-       Esegment.FindChild ("L" + 0.ToString ()).GetChild (1).GetComponent<UnityEngine.UI.Text> ().text = SteamFriends.GetFriendPersonaName (leaderboardEntry.m_steamIDUser);
+       Esegment.FindChild ("L0").gameObject.SetActive (true);
+       Esegment.FindChild ("L0").GetChild (0).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nGlobalRank.ToString ();
+       Esegment.FindChild ("L0").GetChild (1).GetComponent<UnityEngine.UI.Text> ().text = SteamFriends.GetFriendPersonaName (leaderboardEntry.m_steamIDUser);
        if (LB_show == 0) {
-        Esegment.FindChild ("L" + 0.ToString ()).GetChild (2).GetComponent<UnityEngine.UI.Text> ().text = Scotime (leaderboardEntry.m_nScore);
+        Esegment.FindChild ("L0").GetChild (2).GetComponent<UnityEngine.UI.Text> ().text = Scotime (leaderboardEntry.m_nScore);
        } else {
-        Esegment.FindChild ("L" + 0.ToString ()).GetChild (2).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nScore.ToString ();
+        Esegment.FindChild ("L0").GetChild (2).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nScore.ToString ();
        }
       
       }
@@ -347,13 +346,13 @@ public class steamsc : MonoBehaviour {
      for (int i = 0; i < pCallback.m_cEntryCount; i++) {
       SteamUserStats.GetDownloadedLeaderboardEntry (m_SteamLeaderboardEntries, i, out leaderboardEntry, null, 0);
       if (leaderboardEntry.m_steamIDUser == SteamUser.GetSteamID ()) {
-       Esegment.FindChild ("L" + 0.ToString ()).gameObject.SetActive (true);
-       Esegment.FindChild ("L" + 0.ToString ()).GetChild (0).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nGlobalRank.ToString ();
-       Esegment.FindChild ("L" + 0.ToString ()).GetChild (1).GetComponent<UnityEngine.UI.Text> ().text = SteamFriends.GetFriendPersonaName (leaderboardEntry.m_steamIDUser);
+       Esegment.FindChild ("L0").gameObject.SetActive (true);
+       Esegment.FindChild ("L0").GetChild (0).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nGlobalRank.ToString ();
+       Esegment.FindChild ("L0").GetChild (1).GetComponent<UnityEngine.UI.Text> ().text = SteamFriends.GetFriendPersonaName (leaderboardEntry.m_steamIDUser);
        if (LB_show == 0) {
-        Esegment.FindChild ("L" + 0.ToString ()).GetChild (2).GetComponent<UnityEngine.UI.Text> ().text = Scotime (leaderboardEntry.m_nScore);
+        Esegment.FindChild ("L0").GetChild (2).GetComponent<UnityEngine.UI.Text> ().text = Scotime (leaderboardEntry.m_nScore);
        } else {
-        Esegment.FindChild ("L" + 0.ToString ()).GetChild (2).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nScore.ToString ();
+        Esegment.FindChild ("L0").GetChild (2).GetComponent<UnityEngine.UI.Text> ().text = leaderboardEntry.m_nScore.ToString ();
        }
       }
       // Steam returns every friend whatever the range; the rows end at L11.
