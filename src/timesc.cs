@@ -22,7 +22,7 @@ public class timesc : MonoBehaviour {
 	public bool didpow;
 	string s1,s2,s3,s4;
 	Text cc;
-	float ttt1;
+	float now;
 	string g;
 	TextMesh DOORTEXT;
 	TextMesh DOORTEXT2;
@@ -73,15 +73,15 @@ public class timesc : MonoBehaviour {
 				mmm.finmiss(2);
 			}
 		}else if(mmm.misslev>17){
-			if(!mmm.missdo2 && f1>(Mathf.Round(mmm.misslev-7)*60)){
+			if(!mmm.missdo2 && f1>((mmm.misslev-7)*60)){
 				mmm.finmiss(1);
 			}				
 		}
 	}
 	void Update () {
 		if(mym.didStart && !mym.gameOver){
-			ttt1=Time.time;
-			f1=ttt1-refe;
+			now=Time.time;
+			f1=now-refe;
 			t=TimeSpan.FromSeconds(f1);
 			t1=t.Hours;
 			// Hours fold into the minutes, so 75 minutes shows as 75:00.
