@@ -6,10 +6,10 @@ public class benchmanager : MonoBehaviour {
     /// <summary>
     /// Each flag is true while its setting is on, and all start on.
     /// </summary>
-    bool op1 =true;
-    bool op2 =true;
+    bool shadowsOn =true;
+    bool cullingOn =true;
 
-    bool op3 =true;
+    bool bloomOn =true;
 
     void Start () {
         // sta runs one second after Start.
@@ -24,49 +24,49 @@ public class benchmanager : MonoBehaviour {
         GameObject.Find("Canvas2").SetActive(false);
         Camera.main.GetComponent<Animator>().enabled=true;
     }
-    public void butt(string h)
+    public void butt(string setting)
     {
 
-        if(h=="shadows")
+        if(setting=="shadows")
         {
-            if(op1)
+            if(shadowsOn)
             {
                 FindObjectOfType<lightsc>().gameObject.GetComponent<Light>().shadows=LightShadows.None;
-                op1=false;
+                shadowsOn=false;
             }
             else
             {
                 FindObjectOfType<lightsc>().gameObject.GetComponent<Light>().shadows=LightShadows.Hard;
-                op1=true;
+                shadowsOn=true;
 
             }
 
         }
 
-        if(h=="culling")
+        if(setting=="culling")
         {
-            if(op2)
+            if(cullingOn)
             {
                 Camera.main.GetComponent<Camera>().useOcclusionCulling=false;
-                op2=false;
+                cullingOn=false;
 
 
             }else
             {
                 Camera.main.GetComponent<Camera>().useOcclusionCulling=true;
-                op2=true;
+                cullingOn=true;
 
             }
 
         }
 
-        if(h=="bloom")
+        if(setting=="bloom")
         {
             // Bloom is switched off at most once; later presses do nothing.
-            if(op3)
+            if(bloomOn)
             {
                 Camera.main.SendMessage("didd");
-                op3=false;
+                bloomOn=false;
 
             }
 
