@@ -75,10 +75,10 @@ transform.position= aaa+target.position;
 }
 
 public int mm2 = 0;
-public void changeCam (int mm) {
+public void changeCam (int ind) {
 cond=false;
-mm2=mm;
-if(mm==0){
+mm2=ind;
+if(ind==0){
     cond=true;
 }
 }
