@@ -11,11 +11,11 @@ public class newcartsc : MonoBehaviour {
 	/// This pushes any Rigidbody it hits with a world-space force of (5,5,5) in the default Force
 	/// mode.
 	/// </summary>
-	void OnCollisionEnter(Collision a)
+	void OnCollisionEnter(Collision collision)
 	{
-		if(a.collider.GetComponent<Rigidbody>())
+		if(collision.collider.GetComponent<Rigidbody>())
 		{
-			a.collider.GetComponent<Rigidbody>().AddForce(5f,5f,5f);
+			collision.collider.GetComponent<Rigidbody>().AddForce(5f,5f,5f);
 		}
 	}
 	// Update is called once per frame
