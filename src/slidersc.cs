@@ -17,11 +17,11 @@ public class slidersc : MonoBehaviour
         myT.text = GetComponent<Slider>().value.ToString();
     }
 
-    public void ic(float a)
+    public void ic(float value)
     {
         // Saves under the same key Start reads, on every call.
-        PlayerPrefs.SetFloat("sliderz_" + mn.ToString(), a);
-        myT.text = a.ToString();
+        PlayerPrefs.SetFloat("sliderz_" + mn.ToString(), value);
+        myT.text = value.ToString();
     }
 
     // Update is called once per frame
