@@ -23,7 +23,7 @@ public class timesc : MonoBehaviour {
 	string s1,s2,s3,s4;
 	Text cc;
 	float now;
-	string g;
+	string ms;
 	TextMesh DOORTEXT;
 	TextMesh DOORTEXT2;
 	TextMesh ttss;
@@ -91,8 +91,8 @@ public class timesc : MonoBehaviour {
 			
 			ssl=t2.ToString("00")+":"+((t3)).ToString("00");
 			
-			g=t4.ToString("000");
-			cc.text=(g);
+			ms=t4.ToString("000");
+			cc.text=(ms);
 			myt.text=(ssl);
 			// targetTime is in minutes. Once it is reached the display shows 00:00, and isGateOpen
 			// makes the gate open only once.
