@@ -7,7 +7,7 @@ public class setAr : MonoBehaviour
 {
 
     public string t;
-    private string t2;
+    private string shaped;
 
     // Use this for initialization
     void Start()
@@ -25,8 +25,8 @@ public class setAr : MonoBehaviour
     public void manSet2()
     {
         // Shapes t with ArabicFixer before it is shown, replacing the Text content.
-        t2 = ArabicFixer.Fix(t, false, true);
-        GetComponent<Text>().text = t2;
+        shaped = ArabicFixer.Fix(t, false, true);
+        GetComponent<Text>().text = shaped;
     }
 
     // Update is called once per frame
