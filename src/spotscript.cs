@@ -4,14 +4,14 @@ using UnitySampleAssets.Vehicles.Car;
 public class spotscript : MonoBehaviour {
 
 	lightsc myL;
-	Light ll;
+	Light spot;
 
 	// Use this for initialization
 	void Start () {
 	
-		ll = GetComponent<Light>();
+		spot = GetComponent<Light>();
 		myL = FindObjectOfType<lightsc>();
-		ll.enabled = false;
+		spot.enabled = false;
 		spotcheck();
 	
 	}
@@ -20,18 +20,18 @@ public class spotscript : MonoBehaviour {
 	
 		if(myL.stage > 2)
 		{
-			ll.enabled = true;
+			spot.enabled = true;
 			// About ten 0.05 steps reach the 0.5 cap.
-			if(ll.intensity < 0.5f)
+			if(spot.intensity < 0.5f)
 			{
-				ll.intensity += 0.05f;
+				spot.intensity += 0.05f;
 			}
 		}
 		else
 		{
-			if(ll.intensity > 0)
+			if(spot.intensity > 0)
 			{
-				ll.intensity -= 0.05f;
+				spot.intensity -= 0.05f;
 			}
 		}
 		
