@@ -2,18 +2,18 @@ using UnityEngine;
 using UnitySampleAssets.Vehicles.Car;
 
 public class checkgo : MonoBehaviour {
-	managerSc mm;
+	managerSc mym;
 	bool cond = true;
 	// Use this for initialization
 	void Start () {
-		mm = FindObjectOfType<managerSc> ();
+		mym = FindObjectOfType<managerSc> ();
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// Starts a once-per-second poll after the run begins. cond keeps it from being scheduled
 		// twice.
-		if (cond && mm.didStart) {
+		if (cond && mym.didStart) {
 			InvokeRepeating("chend",1.0f,1.0f);
 			cond = false;
 		}
@@ -22,7 +22,7 @@ public class checkgo : MonoBehaviour {
 	/// Removes this object at the first poll after game over.
 	/// </summary>
 	void chend(){
-		if (mm.gameOver) {
+		if (mym.gameOver) {
 			CancelInvoke ("chend");
 			Destroy (gameObject);
 		}
