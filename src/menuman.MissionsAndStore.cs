@@ -15,14 +15,14 @@ public partial class menuman : MonoBehaviour
 		// character means not done. A value shorter than three characters throws on the index
 		// reads below.
 		this.missdo = PlayerPrefs.GetString("mission_do", "000");
-		this.missdo1 = (this.missdo.ToCharArray()[0] == "1".ToCharArray()[0]);
-		this.missdo2 = (this.missdo.ToCharArray()[1] == "1".ToCharArray()[0]);
-		this.missdo3 = (this.missdo.ToCharArray()[2] == "1".ToCharArray()[0]);
+		this.missdo1 = (this.missdo.ToCharArray()[0] == '1');
+		this.missdo2 = (this.missdo.ToCharArray()[1] == '1');
+		this.missdo3 = (this.missdo.ToCharArray()[2] == '1');
 		this.men5.FindChild("Image5").FindChild("Text1").GetComponent<Text>().text = this.misslev.ToString();
 		this.men5.FindChild("Image5").FindChild("Text2").GetComponent<Text>().text = (this.misslev + 1).ToString();
 		// The slider shows how many goals are done: "101" gives 2. Every character must be a
 		// digit, or int.Parse throws.
-		this.men5.FindChild("Image5").FindChild("SliderLev").GetComponent<Slider>().value = (float)(int.Parse(this.missdo.ToCharArray()[0].ToString()) + int.Parse(this.missdo.ToCharArray()[1].ToString()) + int.Parse(this.missdo.ToCharArray()[2].ToString()));
+		this.men5.FindChild("Image5").FindChild("SliderLev").GetComponent<Slider>().value = int.Parse(this.missdo.ToCharArray()[0].ToString()) + int.Parse(this.missdo.ToCharArray()[1].ToString()) + int.Parse(this.missdo.ToCharArray()[2].ToString());
 		this.missdoz = new bool[3];
 		this.missdoz[0] = this.missdo1;
 		this.missdoz[1] = this.missdo2;
@@ -237,22 +237,19 @@ public partial class menuman : MonoBehaviour
 		}
 		else
 		{
-			string text = " حقق مضاعف نقاط ";
-			string text2 = " اصمد دقائق ";
-			string text3 = " احصد نقاط ";
 			// Levels above 17 use generated goals. The multiplier is 5 + (misslev − 17) / 3,
 			// capped at 9.9 from level 32. Level 18 gives 5.333, printed as "5.3".
-			this.artext[0] = text + "(" + Mathf.Min(9.9f, 5f + (float)(this.misslev - 17) / 3f).ToString("0.0") + ")";
+			this.artext[0] = " حقق مضاعف نقاط (" + Mathf.Min(9.9f, 5f + (this.misslev - 17) / 3f).ToString("0.0") + ")";
 			// The minutes to survive are misslev − 7, so level 18 asks for 11.
-			this.artext[1] = text2 + "(" + Mathf.Round((float)(this.misslev - 7)).ToString("0") + ")";
+			this.artext[1] = " اصمد دقائق (" + Mathf.Round(this.misslev - 7).ToString("0") + ")";
 			// Points are 10 × (10000 + 1000 × (misslev − 17)), so level 18 asks for 110000.
-			this.artext[2] = text3 + "(" + Mathf.Round((float)(10 * (10000 + 1000 * (this.misslev - 17)))).ToString("0") + ")";
-			this.entext[0] = "Reach a score mult of " + Mathf.Min(9.9f, 5f + (float)(this.misslev - 17) / 3f).ToString("0.0") + "!";
-			this.entext[1] = "Last at least " + Mathf.Round((float)(this.misslev - 7)).ToString("0") + " minutes!";
-			this.entext[2] = "Obtain " + Mathf.Round((float)(10 * (10000 + 1000 * (this.misslev - 17)))).ToString("0") + " points in one run!";
-			this.trtext[0] = Mathf.Min(9.9f, 5f + (float)(this.misslev - 17) / 3f).ToString("0.0") + " kombo puanına ulaş!";
-			this.trtext[1] = "En az " + Mathf.Round((float)(this.misslev - 7)).ToString("0") + " dakika hayatta kal!";
-			this.trtext[2] = "Bir firarda " + Mathf.Round((float)(10 * (10000 + 1000 * (this.misslev - 17)))).ToString("0") + " puan kazan!";
+			this.artext[2] = " احصد نقاط (" + Mathf.Round(10 * (10000 + 1000 * (this.misslev - 17))).ToString("0") + ")";
+			this.entext[0] = "Reach a score mult of " + Mathf.Min(9.9f, 5f + (this.misslev - 17) / 3f).ToString("0.0") + "!";
+			this.entext[1] = "Last at least " + Mathf.Round(this.misslev - 7).ToString("0") + " minutes!";
+			this.entext[2] = "Obtain " + Mathf.Round(10 * (10000 + 1000 * (this.misslev - 17))).ToString("0") + " points in one run!";
+			this.trtext[0] = Mathf.Min(9.9f, 5f + (this.misslev - 17) / 3f).ToString("0.0") + " kombo puanına ulaş!";
+			this.trtext[1] = "En az " + Mathf.Round(this.misslev - 7).ToString("0") + " dakika hayatta kal!";
+			this.trtext[2] = "Bir firarda " + Mathf.Round(10 * (10000 + 1000 * (this.misslev - 17))).ToString("0") + " puan kazan!";
 		}
 		// i runs 2 to 4. The goal index is i − 2 (0 to 2) and UI object names use i − 1 (1 to 3).
 		// So i = 2 drives goal 0 with Imagew1, Imageb1, tk1, tk12 and "tk12 (1)".
@@ -321,7 +318,7 @@ public partial class menuman : MonoBehaviour
 		if (!this.inStore)
 		{
 			// Controller focus is restored half a second after leaving the shop.
-			base.Invoke("shopselfixer", 0.5f);
+			Invoke("shopselfixer", 0.5f);
 		}
 		if (this.inStore)
 		{
@@ -333,17 +330,15 @@ public partial class menuman : MonoBehaviour
 			this.p.UnLoad();
 			GameObject.Find("buttonsto3").GetComponent<Button>().interactable = false;
 		}
-		moneysc2[] array = this.mymonz;
-		for (int i = 0; i < array.Length; i++)
+		foreach (moneysc2 m in this.mymonz)
 		{
-			moneysc2 moneysc = array[i];
-			moneysc.xUpdate();
+			m.xUpdate();
 		}
 		string key = string.Empty;
 		this.maxers = new int[12];
-		int num = 10;
-		// Child i of st1 maps to one upgrade key and its max level num. num carries over from the
-		// previous child when a branch doesn't set it, and children past 11 reuse snail_lev.
+		int maxLev = 10;
+		// Child i of st1 maps to one upgrade key and its max level, maxLev. maxLev carries over from
+		// the previous child when a branch doesn't set it, and children past 11 reuse snail_lev.
 		for (int i = 0; i < this.st1.transform.childCount; i++)
 		{
 			if (i == 0)
@@ -358,7 +353,7 @@ public partial class menuman : MonoBehaviour
 			}
 			else if (i == 1)
 			{
-				num = 2;
+				maxLev = 2;
 				key = "fence_lev";
 				// Owning any fence level swaps shop entry 12 to the green-fence sprite and its
 				// description in all three languages.
@@ -373,7 +368,7 @@ public partial class menuman : MonoBehaviour
 			else if (i == 2)
 			{
 				key = "flag_lev";
-				num = this.flaglen;
+				maxLev = this.flaglen;
 				if (!PlayerPrefs.HasKey("flag_lev"))
 				{
 					// flag_lev is seeded at 2 the first time the shop opens. handleFlag compares
@@ -383,54 +378,54 @@ public partial class menuman : MonoBehaviour
 			}
 			else if (i == 3)
 			{
-				num = 10;
+				maxLev = 10;
 				key = "brain_lev";
 			}
 			else if (i == 4)
 			{
-				num = 10;
+				maxLev = 10;
 				key = "turret_lev";
 			}
 			else if (i == 5)
 			{
-				num = 10;
+				maxLev = 10;
 				key = "skull_lev";
 			}
 			else if (i == 6)
 			{
-				num = 10;
+				maxLev = 10;
 				key = "rock_lev";
 			}
 			else if (i == 7)
 			{
-				num = 10;
+				maxLev = 10;
 				key = "decoy_lev";
 			}
 			else if (i == 8)
 			{
-				num = 10;
+				maxLev = 10;
 				key = "ghost_lev";
 			}
 			else if (i == 9)
 			{
-				num = 10;
+				maxLev = 10;
 				key = "recycle_lev";
 			}
 			else if (i == 10)
 			{
-				num = 10;
+				maxLev = 10;
 				key = "focus_lev";
 			}
 			else if (i == 11)
 			{
-				num = 10;
+				maxLev = 10;
 				key = "snail_lev";
 			}
 			if (i != 992)
 			{
 				// The bar fill is level / max, so fence_lev 1 of 2 gives 0.5. A missing key reads
 				// as 0, which is an empty bar.
-				this.st1.transform.GetChild(i).GetChild(0).GetComponent<Slider>().value = (float)PlayerPrefs.GetInt(key, 0) / 1f / (float)num;
+				this.st1.transform.GetChild(i).GetChild(0).GetComponent<Slider>().value = (float)PlayerPrefs.GetInt(key, 0) / maxLev;
 			}
 		}
 		// ssts values of 999 or more mean no shop entry is selected.
@@ -444,18 +439,18 @@ public partial class menuman : MonoBehaviour
 	{
 		if (dir == 0)
 		{
-			SoundManager.PlaySFX("cash", false, 0f, float.MaxValue, float.MaxValue, default(Vector3), null, SoundDuckingSetting.DoNotDuck, 0f, 1f);
+			SoundManager.PlaySFX("cash");
 			// The price is parsed from the coB label text, so that label must hold a plain
 			// integer.
 			PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - int.Parse(GameObject.Find("sto2").transform.GetChild(0).FindChild("coB").GetChild(0).GetComponent<Text>().text));
 			this.flagunlocked = string.Empty;
-			string @string = PlayerPrefs.GetString("myflags");
+			string owned = PlayerPrefs.GetString("myflags");
 			// Rebuilds the owned-flags string, keeping earlier purchases and setting the current
 			// index. myflags must hold at least flaglen characters; if the key is missing,
 			// GetString returns an empty string and the first index read throws.
 			for (int i = 0; i < this.flaglen; i++)
 			{
-				if (@string.ToCharArray()[i] == '1' || i == this.find)
+				if (owned.ToCharArray()[i] == '1' || i == this.find)
 				{
 					this.flagunlocked += "1";
 				}
@@ -491,10 +486,10 @@ public partial class menuman : MonoBehaviour
 			this.find = 0;
 		}
 		this.flagunlocked = PlayerPrefs.GetString("myflags");
-		bool flag = this.flagunlocked.ToCharArray()[this.find] == '1';
+		bool haveIt = this.flagunlocked.ToCharArray()[this.find] == '1';
 		// Skips flags already owned and indices with no sprite under Resources/flags. The loop
 		// stops only on an unowned index that has a sprite.
-		while (flag || Resources.Load<Sprite>("flags/flags" + this.find.ToString()) == null)
+		while (haveIt || Resources.Load<Sprite>("flags/flags" + this.find.ToString()) == null)
 		{
 			this.find += dir;
 			if (this.find < 0)
@@ -506,7 +501,7 @@ public partial class menuman : MonoBehaviour
 				this.find = 0;
 			}
 			this.flagunlocked = PlayerPrefs.GetString("myflags");
-			flag = (this.flagunlocked.ToCharArray()[this.find] == '1');
+			haveIt = (this.flagunlocked.ToCharArray()[this.find] == '1');
 		}
 		GameObject.Find("sto2").transform.GetChild(0).FindChild("flags").FindChild("flagger").GetComponent<Image>().sprite = Resources.Load<Sprite>("flags/flags" + this.find.ToString());
 		this.setupStore();
