@@ -14,7 +14,7 @@ public partial class menuman : MonoBehaviour
 		skinsunlocked = PlayerPrefs.GetString ("myskins");
 		// Each character of "myskins" holds one vehicle's lock state, with '1' meaning unlocked,
 		// so the string must be longer than ind2.
-		isstauts = (skinsunlocked.ToCharArray () [ind2] == char.Parse ("1"));
+		isstauts = (skinsunlocked.ToCharArray () [ind2] == '1');
 		if (isTut) {
 			isstauts = true;
 		}

@@ -23,7 +23,7 @@ public partial class menuman : MonoBehaviour
 			// The stored string must hold at least skinlen characters, or this index throws. Each
 			// character is one skin, '1' meaning owned, and ind2 is forced to '1': "1000" with
 			// skinlen 4 and ind2 2 becomes "1010".
-			if (mstrs.ToCharArray () [z] == char.Parse ("1") || z == ind2) {
+			if (mstrs.ToCharArray () [z] == '1' || z == ind2) {
 				its += "1";
 			} else {
 				its += "0";

@@ -75,9 +75,9 @@ public partial class menuman : MonoBehaviour {
 
 		// mission_do must hold at least three characters, one per mission, where '1' means done. A
 		// shorter saved string throws here. The default "000" means none are done.
-		missdo1=missdo.ToCharArray()[0]=="1".ToCharArray()[0];
-		missdo2=missdo.ToCharArray()[1]=="1".ToCharArray()[0];
-		missdo3=missdo.ToCharArray()[2]=="1".ToCharArray()[0];
+		missdo1=missdo.ToCharArray()[0]=='1';
+		missdo2=missdo.ToCharArray()[1]=='1';
+		missdo3=missdo.ToCharArray()[2]=='1';
 
 		missdoz[0]=missdo1;
 		missdoz[1]=missdo2;

@@ -84,7 +84,7 @@ public partial class menuman : MonoBehaviour {
 			// Advances find to the next flag whose character in myflags is not '1', wrapping to 0
 			// after the last flag. myflags must be at least flaglen characters long or the index
 			// throws.
-			while(flagunlocked.ToCharArray() [find] == char.Parse("1"))
+			while(flagunlocked.ToCharArray() [find] == '1')
 			{
 				find++;
 				if (find < 0) {

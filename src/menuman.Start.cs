@@ -325,9 +325,9 @@ public partial class menuman : MonoBehaviour {
 
 		// mission_do holds one character per mission, and '1' means done. It must be at least
 		// three characters long, or indexing throws. A fresh save uses "000".
-		missdo1 =missdo.ToCharArray() [0] == "1".ToCharArray () [0];
-		missdo2 =missdo.ToCharArray() [1] == "1".ToCharArray () [0];
-		missdo3 =missdo.ToCharArray() [2] == "1".ToCharArray () [0];
+		missdo1 =missdo.ToCharArray() [0] == '1';
+		missdo2 =missdo.ToCharArray() [1] == '1';
+		missdo3 =missdo.ToCharArray() [2] == '1';
 
 
 
@@ -791,8 +791,8 @@ public partial class menuman : MonoBehaviour {
 				}
 
 				char[] uh = flagunlocked.ToCharArray ();
-				uh [0] = System.Convert.ToChar ("1");
-				uh [flaglen - 1] = System.Convert.ToChar ("1");
+				uh [0] = '1';
+				uh [flaglen - 1] = '1';
 				flagunlocked = string.Empty;
 				for (int ajk = 0; ajk < flaglen; ajk++) {
 					flagunlocked += uh [ajk].ToString ();

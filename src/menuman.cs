@@ -513,7 +513,7 @@ public partial class menuman : MonoBehaviour
 
             // Throws IndexOutOfRangeException if "myskins" is shorter than skinlen characters;
             // nothing here creates or pads it.
-            if (y.ToCharArray()[i] == char.Parse("1") || i == inddd2)
+            if (y.ToCharArray()[i] == '1' || i == inddd2)
             {
                 x += "1";
             }
@@ -555,7 +555,7 @@ public partial class menuman : MonoBehaviour
 
 
         bool x;
-        x = skinsunlocked.ToCharArray()[0] == char.Parse("1");
+        x = skinsunlocked.ToCharArray()[0] == '1';
 
 
         // The first character decides the default choice: if car 0 is not owned, the second toggle
