@@ -135,7 +135,7 @@ public partial class menuman : MonoBehaviour
 				prevb = menl.ToString ();
 			}
 			menl = int.Parse (n);
-			// Page 1 stays under the others; these are the pages dis() hides.
+			// Page 1 stays under the others; these are the pages hidePages() hides.
 			foreach (string pg in new string[] { "2", "3", "4", "5", "7" }) {
 				MenuM.FindChild (pg).gameObject.SetActive (pg == n);
 			}

@@ -10,19 +10,19 @@ public partial class menuman : MonoBehaviour
 		if (isTut) {
 			ind2 = 0;
 		}
-		bool isstauts = true;
+		bool unlocked = true;
 		skinsunlocked = PlayerPrefs.GetString ("myskins");
 		// Each character of "myskins" holds one vehicle's lock state, with '1' meaning unlocked,
 		// so the string must be longer than ind2.
-		isstauts = (skinsunlocked.ToCharArray () [ind2] == '1');
+		unlocked = (skinsunlocked.ToCharArray () [ind2] == '1');
 		if (isTut) {
-			isstauts = true;
+			unlocked = true;
 		}
 		// Child 0 of the Player is taken to be the current skin.
 		Destroy (GameObject.FindGameObjectWithTag ("Player").transform.GetChild (0).gameObject);
 		GameObject newskin = (GameObject)Instantiate (Resources.Load ("skins/skin" + ind2.ToString ()));
 		newskin.transform.parent = GameObject.FindGameObjectWithTag ("Player").transform;
-		newskin.transform.localPosition = new Vector3 (0f, 0f, 0f);
+		newskin.transform.localPosition = Vector3.zero;
 		newskin.transform.localRotation = Quaternion.identity;
 		// Keeping the new skin as the first child lets the next call find and destroy it through
 		// GetChild(0).
@@ -103,7 +103,7 @@ public partial class menuman : MonoBehaviour
 
 		// A locked vehicle is drawn with the Diffuse shader in dark grey at quarter alpha, and
 		// Start is disabled. Renderers tagged "leave" keep their own material.
-		if (!isstauts) {
+		if (!unlocked) {
 			doc1 ();
 			if (newskin.transform.GetChild (1).GetComponent<Renderer> ()) {
 				newskin.transform.GetChild (1).GetComponent<Renderer> ().material.shader = Shader.Find ("Diffuse");
@@ -309,7 +309,7 @@ public partial class menuman : MonoBehaviour
 		}
 		// The reward is taken from the level before any advance below, so completing a mission at
 		// level 2 shows +1000.
-		int btt = misslev * 500;
+		int reward = misslev * 500;
 		// Once all three missions are done, the level advances, the saved flags go back to "000"
 		// and the new level is uploaded as a score.
 		if (missdo1 && missdo2 && missdo3) {
@@ -326,7 +326,7 @@ public partial class menuman : MonoBehaviour
 		// either way.
 		if (!isVR) {
 			texter = otherpool.Spawn (otherpool.prefabs ["Text"]);
-			(texter).GetComponent<UnitySampleAssets.Vehicles.Car.textpresc> ().doer ("Mission! +", btt);
+			(texter).GetComponent<UnitySampleAssets.Vehicles.Car.textpresc> ().doer ("Mission! +", reward);
 			setupMissions ();
 		}
 	}

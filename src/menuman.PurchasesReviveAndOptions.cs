@@ -115,8 +115,8 @@ public partial class menuman : MonoBehaviour
 		PlayerPrefs.SetInt ("timeforad", 1);
 		Invoke ("CAA", 0.1f);
 		
-		GameObject.Find ("tohide").GetComponent<RectTransform> ().localScale = new Vector3 (1f, 1f, 1f);
-		GameObject.Find ("bg_gp").GetComponent<RectTransform> ().localScale = new Vector3 (1f, 1f, 1f);
+		GameObject.Find ("tohide").GetComponent<RectTransform> ().localScale = Vector3.one;
+		GameObject.Find ("bg_gp").GetComponent<RectTransform> ().localScale = Vector3.one;
 		
 		CancelInvoke ("tt2");
 		
@@ -145,11 +145,11 @@ public partial class menuman : MonoBehaviour
 		
 		
 		// Only AI cars whose nav agent is disabled are spawned again.
-		CarAIControl[] fgdd = GameObject.FindObjectsOfType<CarAIControl> ();
+		CarAIControl[] cars = GameObject.FindObjectsOfType<CarAIControl> ();
 		
-		foreach (CarAIControl fggt in fgdd) {
-			if (!fggt.agent.enabled) {
-				fggt.OnSpawned ();
+		foreach (CarAIControl car in cars) {
+			if (!car.agent.enabled) {
+				car.OnSpawned ();
 			}
 		}
 		
@@ -161,7 +161,7 @@ public partial class menuman : MonoBehaviour
 		Time.timeScale = 1f;
 		// With timeScale back at 1, this restores a 0.02 second physics step, that is 50 steps per
 		// second.
-		Time.fixedDeltaTime = Time.timeScale / 50 / 1;
+		Time.fixedDeltaTime = Time.timeScale / 50;
 		Camera.main.GetComponent<Blur> ().enabled = false;
 		myplay.GetComponent<CarController> ().didHit = false;
 		myMan.didStart = true;
@@ -172,9 +172,9 @@ public partial class menuman : MonoBehaviour
 		myMan.w1 ();
 		myMan.w2 ();
 		
-		foreach (powerButt fsfw in powerz) {
+		foreach (powerButt power in powerz) {
 			
-			fsfw.ss1 ();
+			power.ss1 ();
 		}
 		
 		
@@ -219,18 +219,18 @@ public partial class menuman : MonoBehaviour
 		if (isTut) {
 			ind1 = 0;
 		}
-		foreach (var tmptmp in GameObject.FindGameObjectWithTag("Player").GetComponentsInChildren<Transform>()) {
-			if (tmptmp.name == "flagPlane") {
-				flagmat = tmptmp.GetComponent<Renderer> ().material;
+		foreach (var child in GameObject.FindGameObjectWithTag("Player").GetComponentsInChildren<Transform>()) {
+			if (child.name == "flagPlane") {
+				flagmat = child.GetComponent<Renderer> ().material;
 				
-				tmptmp.GetComponent<Renderer> ().castShadows = false;
-				tmptmp.transform.parent.GetComponent<Renderer> ().castShadows = false;
-				tmptmp.GetComponent<Renderer> ().enabled = true;
+				child.GetComponent<Renderer> ().castShadows = false;
+				child.transform.parent.GetComponent<Renderer> ().castShadows = false;
+				child.GetComponent<Renderer> ().enabled = true;
 				// The last flag index means no flag, so the plane is hidden.
 				if (ind1 < flaglen - 1) {
 					flagmat.mainTexture = Resources.Load ("flags/flags" + ind1.ToString ()) as Texture;
 				} else {
-					tmptmp.GetComponent<Renderer> ().enabled = false;
+					child.GetComponent<Renderer> ().enabled = false;
 				}
 				// Only the first plane named flagPlane is used.
 				break;
@@ -258,7 +258,7 @@ public partial class menuman : MonoBehaviour
 		coll2.skip ();
 	}
 
-	void aaaa ()
+	void showMissions ()
 	{
 		tk1ani.speed = 0.5f;
 		tk2ani.speed = 0.5f;
@@ -281,7 +281,7 @@ public void doTut ()
 		inTut = false;
 		if (!isTut) {
 			print("TT");
-			Invoke("aaaa",0.1f);
+			Invoke("showMissions",0.1f);
 		}
 		
 		if (noiser && noiser.isPlaying) {
@@ -304,17 +304,17 @@ public void doTut ()
 			fa = GameObject.Find ("indGas").GetComponentsInChildren<Transform> ();
 			
 			
-			foreach (var tmfff in fa) {
-				if (tmfff.GetComponent<Text> ()) {
+			foreach (var child in fa) {
+				if (child.GetComponent<Text> ()) {
 					
 					// The fade takes 0.25 seconds and ignores timeScale.
-					tmfff.GetComponent<Text> ().CrossFadeAlpha (0f, 0.25f, true);
-				} else if (tmfff.GetComponent<Image> ()) {
+					child.GetComponent<Text> ().CrossFadeAlpha (0f, 0.25f, true);
+				} else if (child.GetComponent<Image> ()) {
 					
-					tmfff.GetComponent<Image> ().CrossFadeAlpha (0f, 0.25f, true);
+					child.GetComponent<Image> ().CrossFadeAlpha (0f, 0.25f, true);
 				}
-				if (tmfff.GetComponent<Animator> ()) {
-					tmfff.GetComponent<Animator> ().enabled = false;
+				if (child.GetComponent<Animator> ()) {
+					child.GetComponent<Animator> ().enabled = false;
 				}
 				
 			}

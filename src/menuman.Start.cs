@@ -143,7 +143,7 @@ public partial class menuman : MonoBehaviour {
 
 
 
-			Invoke ("dis", 0.75f);
+			Invoke ("hidePages", 0.75f);
 
 
 
@@ -786,16 +786,16 @@ public partial class menuman : MonoBehaviour {
 			// both writes hit the same character.
 			if (!PlayerPrefs.HasKey ("myflags")) {
 				flagunlocked = string.Empty;
-				for (int ajk = 0; ajk < flaglen; ajk++) {
+				for (int i = 0; i < flaglen; i++) {
 					flagunlocked += "0";
 				}
 
-				char[] uh = flagunlocked.ToCharArray ();
-				uh [0] = '1';
-				uh [flaglen - 1] = '1';
+				char[] chars = flagunlocked.ToCharArray ();
+				chars [0] = '1';
+				chars [flaglen - 1] = '1';
 				flagunlocked = string.Empty;
-				for (int ajk = 0; ajk < flaglen; ajk++) {
-					flagunlocked += uh [ajk].ToString ();
+				for (int i = 0; i < flaglen; i++) {
+					flagunlocked += chars [i].ToString ();
 				}
 				PlayerPrefs.SetString ("myflags", flagunlocked);
 			} else {
@@ -818,13 +818,13 @@ public partial class menuman : MonoBehaviour {
 
 
 
-			for (int ajk = 0; ajk < skinlen; ajk++) {
+			for (int i = 0; i < skinlen; i++) {
 				skinsunlocked += "0";
 			}
 
 
 
-			char[] uh = skinsunlocked.ToCharArray ();
+			char[] chars = skinsunlocked.ToCharArray ();
 
 
 
@@ -832,8 +832,8 @@ public partial class menuman : MonoBehaviour {
 
 
 
-			for (int ajk = 0; ajk < skinlen; ajk++) {
-				skinsunlocked += uh [ajk].ToString ();
+			for (int i = 0; i < skinlen; i++) {
+				skinsunlocked += chars [i].ToString ();
 			}
 
 
@@ -1065,7 +1065,7 @@ public partial class menuman : MonoBehaviour {
 	/// Hides menu pages after Start has run. GameObject.Find returns only active objects, so these
 	/// pages must stay active until Start's lookups are done; hence the delayed call.
 	/// </summary>
-	void dis(){
+	void hidePages(){
 		
 		
 			MenuM.FindChild ("2").gameObject.SetActive (false);

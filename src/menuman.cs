@@ -491,7 +491,7 @@ public partial class menuman : MonoBehaviour
 
 
     }
-    private void unlocker_cc(int inddd2)
+    private void unlocker_cc(int car)
     {
 
 
@@ -506,14 +506,14 @@ public partial class menuman : MonoBehaviour
         x = string.Empty;
         y = PlayerPrefs.GetString("myskins");
         // Rebuilds the owned-car string one character per car: '1' if already owned or if it is
-        // the car being unlocked. Example: "1000…" with inddd2 = 3 gives "1001…", still skinlen
+        // the car being unlocked. Example: "1000…" with car = 3 gives "1001…", still skinlen
         // characters long.
         for (int i = 0; i < skinlen; i++)
         {
 
             // Throws IndexOutOfRangeException if "myskins" is shorter than skinlen characters;
             // nothing here creates or pads it.
-            if (y.ToCharArray()[i] == '1' || i == inddd2)
+            if (y.ToCharArray()[i] == '1' || i == car)
             {
                 x += "1";
             }
