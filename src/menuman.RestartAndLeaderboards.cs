@@ -46,8 +46,8 @@ public partial class menuman : MonoBehaviour {
 		myMan.myTimesc.refe = Time.time;
 		myMan.mycount.refe = Time.time;
 
-		GameObject.Find ("tohide").GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
-		GameObject.Find ("bg_gp").GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+		GameObject.Find ("tohide").GetComponent<RectTransform> ().localScale = Vector3.one;
+		GameObject.Find ("bg_gp").GetComponent<RectTransform> ().localScale = Vector3.one;
 
 		CancelInvoke ("tt2");
 
@@ -96,7 +96,7 @@ public partial class menuman : MonoBehaviour {
 		GameObject newskin = Instantiate (Resources.Load ("skins/skin" + ind2)	as GameObject);
 		newskin.transform.parent = myplayer;
 
-		newskin.transform.localPosition = new Vector3 (0, 0, 0);
+		newskin.transform.localPosition = Vector3.zero;
 		newskin.transform.localRotation = Quaternion.identity;
 		// Keeping the new skin at index 0 means the next restart's GetChild(0) removes this skin
 		// rather than another child.
@@ -207,8 +207,8 @@ public partial class menuman : MonoBehaviour {
 		myMan.myTimesc.refe = Time.time;
 		myMan.mycount.refe = Time.time;
 
-		GameObject.Find ("tohide").GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
-		GameObject.Find ("bg_gp").GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+		GameObject.Find ("tohide").GetComponent<RectTransform> ().localScale = Vector3.one;
+		GameObject.Find ("bg_gp").GetComponent<RectTransform> ().localScale = Vector3.one;
 
 		CancelInvoke ("tt2");
 
@@ -265,7 +265,7 @@ public partial class menuman : MonoBehaviour {
 		GameObject newskin = Instantiate (Resources.Load ("skins/skin" + ind2)	as GameObject);
 		newskin.transform.parent = myplayer;
 
-		newskin.transform.localPosition = new Vector3 (0, 0, 0);
+		newskin.transform.localPosition = Vector3.zero;
 		newskin.transform.localRotation = Quaternion.identity;
 		newskin.transform.SetAsFirstSibling ();
 
@@ -389,7 +389,7 @@ public partial class menuman : MonoBehaviour {
 		if (Facebook.Unity.AccessToken.CurrentAccessToken.Permissions.Contains("publish_actions"))
 		{
 			var scoreData = new Dictionary<string,string>();
-			scoreData["score"] = (Mathf.RoundToInt (PlayerPrefs.GetFloat ("highScore", 0f) * 1)).ToString ();
+			scoreData["score"] = (Mathf.RoundToInt (PlayerPrefs.GetFloat ("highScore", 0f))).ToString ();
 
 			FB.API("/me/scores", HttpMethod.POST, null, scoreData);
 		}

@@ -61,7 +61,7 @@ public partial class menuman : MonoBehaviour {
 		Canv2.transform.GetChild(0).GetComponent<RectTransform>().localScale=new Vector3(0f,1f,1f);
 		Canv2.GetComponent<GraphicRaycaster>().enabled=false;
 		myMan.puthint();
-		oth.GetComponent<RectTransform>().localScale=new Vector3(1f,1f,1f);
+		oth.GetComponent<RectTransform>().localScale=Vector3.one;
 		oth.GetComponent<Animator>().Play("Other_in");
 		// On tvOS or standalone builds, Retry gets focus so a controller or keyboard can move
 		// through the menu at once.

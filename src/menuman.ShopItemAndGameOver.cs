@@ -378,117 +378,116 @@ public partial class menuman : MonoBehaviour {
 			}
 		}
 		SteamMan.UploadScore ((int)overts, 0);
-		int ddd = totmon;
-		if (ddd > PlayerPrefs.GetInt ("LB_score2", 0)) {
-			PlayerPrefs.SetInt ("LB_score2", ddd);
+		int total = totmon;
+		if (total > PlayerPrefs.GetInt ("LB_score2", 0)) {
+			PlayerPrefs.SetInt ("LB_score2", total);
 		}
-		SteamMan.UploadScore (ddd, 1);
+		SteamMan.UploadScore (total, 1);
 		SteamMan.UploadScore (PlayerPrefs.GetInt ("zombs"), 2);
 		SteamMan.UploadScore (1, 3);
 		bool yn;
-		bool isachv;
 		// Steam achievements are skipped on Oculus, but the leaderboard uploads still run.
 		if (!SteamMan.isOculus) {
 			if (myMan.curlev > 1) {
 				// Each achievement is read first and set only if not yet earned. Nothing is kept
 				// until StoreStats at the end.
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_0", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_0", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_0");
 				}
 			}
 			if (myMan.curlev > 2) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_1", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_1", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_1");
 				}
 			}
 			if (myMan.escaped) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_2", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_2", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_2");
 				}
 			}
-			int dcnt=0;
+			int tutsDone=0;
 			for (int i = 0; i < 12; ++i) {
 				if (PlayerPrefs.GetInt ("did_tut_" + i.ToString(),0) == 1) {
-					dcnt++;
+					tutsDone++;
 				}
 			}
-			if (dcnt == 12) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_11", out yn);
+			if (tutsDone == 12) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_11", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_11");
 				}
 			}
 		}
-		int sgg = 0;
+		int escapes = 0;
 		// The sum reaches 25 only if each escaped_ key holds 1.
-		for (int i = 0; i < 25; ++i) {
-			sgg += PlayerPrefs.GetInt ("escaped_" + i.ToString(),0);
+		for (int i = 0; i < skinlen; ++i) {
+			escapes += PlayerPrefs.GetInt ("escaped_" + i.ToString(),0);
 		}
-		SteamMan.UploadScore (sgg, 4);
+		SteamMan.UploadScore (escapes, 4);
 		if (!SteamMan.isOculus) {
-			if (sgg == 25) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_3", out yn);
+			if (escapes == skinlen) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_3", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_3");
 				}
 			}
 			if (PlayerPrefs.GetInt ("unlockedpp", 1) > 1) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_4", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_4", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_4");
 				}
 			}
-			if (PlayerPrefs.GetInt ("unlockedpp", 1) > 24) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_5", out yn);
+			if (PlayerPrefs.GetInt ("unlockedpp", 1) >= skinlen) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_5", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_5");
 				}
 			}
 			if (PlayerPrefs.GetInt ("mission_lev", 1) > 17) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_6", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_6", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_6");
 				}
 			}
 			if (overts > 60000) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_7", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_7", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_7");
 				}
 			}
 			if (overts > 300000) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_8", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_8", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_8");
 				}
 			}
 			if (totmon > 100000) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_9", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_9", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_9");
 				}
 			}
-			int cnn = 0;
+			int earned = 0;
 			// Counts achievements 1_0 to 1_9 in order and stops at the first one missing. Ones set
 			// earlier in this call already count.
 			for (int i = 0; i < 10; ++i) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_" + i.ToString (), out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_" + i.ToString (), out yn);
 				if (yn) {
-					cnn++;
+					earned++;
 				} else {
 					break;
 				}
 			}
-			isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_11", out yn);
+			Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_11", out yn);
 			if (yn) {
-				cnn++;
+				earned++;
 			}
 			// 10 in a row plus 1_11 makes 11, which unlocks 1_10.
-			if (cnn == 11) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_10", out yn);
+			if (earned == 11) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_10", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_10");
 				}
