@@ -40,37 +40,37 @@ public partial class menuman : MonoBehaviour {
 			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("bars").gameObject.SetActive (false);
 			inFlag = true;
 		}
-		string mystr = string.Empty;
-		bool ckop = false;
-		int curlev = 0;
+		string key = string.Empty;
+		bool haveIt = false;
+		int myLev = 0;
 		if (j == 11) {
-			mystr = "gas_lev";
+			key = "gas_lev";
 			// Gas is seeded at level 1 and is always treated as owned.
 			if (!PlayerPrefs.HasKey ("gas_lev")) {
 				PlayerPrefs.SetInt ("gas_lev", 1);
 			}
-			ckop = PlayerPrefs.GetInt (mystr, 0) > 0;
-			ckop = true;
-			curlev = PlayerPrefs.GetInt ("gas_lev", 1);
+			haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+			haveIt = true;
+			myLev = PlayerPrefs.GetInt ("gas_lev", 1);
 		}
 		else if (j == 12) {
-			mystr = "fence_lev";
+			key = "fence_lev";
 			// The fence only counts as owned at exactly level 2.
-			ckop = PlayerPrefs.GetInt (mystr, 0) == 2;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			haveIt = PlayerPrefs.GetInt (key, 0) == 2;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 13) {
-			mystr = "flag_lev";
-			ckop = true;
+			key = "flag_lev";
+			haveIt = true;
 			// A first visit seeds flag_lev at 2, so the flag tab never reads an empty level.
 			if (!PlayerPrefs.HasKey ("flag_lev")) {
 				PlayerPrefs.SetInt ("flag_lev", 2);
 			}
-			curlev = PlayerPrefs.GetInt (mystr);
+			myLev = PlayerPrefs.GetInt (key);
 			// When flag_lev has reached flaglen, the flag picture and buy button are hidden and
 			// the method returns before any texts, video or price are set, with the focus set
 			// back as at the end.
-			if (flaglen == curlev) 
+			if (flaglen == myLev) 
 			{
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("flags").FindChild ("flagger").gameObject.SetActive (false);
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.SetActive (false);
@@ -99,52 +99,52 @@ public partial class menuman : MonoBehaviour {
 			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("flags").FindChild ("flagger").GetComponent<Image> ().sprite = Resources.Load<Sprite> ( "flags/" + "flags" + find.ToString());
 		}
 		else if (j == 21) {
-			mystr = "brain_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "brain_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		} 
 		else if (j == 22) {
-			mystr = "turret_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "turret_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 
 		} 
 		else if (j == 23) {
-			mystr = "skull_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "skull_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 31) {
-			mystr = "rock_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "rock_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 32) {
-			mystr = "decoy_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "decoy_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 33) {
-			mystr = "ghost_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "ghost_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 41) {
-			mystr = "recycle_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "recycle_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 42) {
-			mystr = "focus_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "focus_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 43) {
-			mystr = "snail_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "snail_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
-		selst = mystr;
+		selst = key;
 		// The text arrays are indexed by j, which reaches 43, so each needs at least 44 entries.
 		tt1.GetChild (0).GetComponent<Text> ().text = t1ar[j];
 		tt1.GetChild (1).GetComponent<Text> ().text = d1ar[j];
@@ -156,30 +156,30 @@ public partial class menuman : MonoBehaviour {
 		p.m_strFileName = "videos/buy/" + j.ToString() + ".mp4";
 		p.Load ("videos/buy/" + j.ToString() + ".mp4");
 		// Price is sc1[j] raised to the power sc2[j] once per owned level, then rounded and
-		// multiplied by 100. For example, sc1 = 2, sc2 = 1.5 and curlev = 2 gives 2^1.5 = 2.83,
+		// multiplied by 100. For example, sc1 = 2, sc2 = 1.5 and myLev = 2 gives 2^1.5 = 2.83,
 		// then 2.83^1.5 = 4.76, which rounds to 5 and costs 500. sc1 and sc2 must have an entry at
 		// index j.
 		float cost = sc1 [j];
-		for (int what = 0; what < curlev; ++what) {
+		for (int i = 0; i < myLev; ++i) {
 			cost = Mathf.Pow (cost, sc2 [j]);
 		}
 		cost = Mathf.Round( cost ) * 100f;
 		// Gas at level 1 is always priced at 1000, whatever the formula gives.
-		if (curlev == 1 && j == 11) {
+		if (myLev == 1 && j == 11) {
 			cost = 1000;
 		}
-		GameObject bb = tt1.GetChild (10).GetChild (0).gameObject;
-		bb.GetComponent<Text> ().text = cost.ToString ();
+		GameObject price = tt1.GetChild (10).GetChild (0).gameObject;
+		price.GetComponent<Text> ().text = cost.ToString ();
 		tt1.GetChild (0).GetComponent<setAr> ().t = t1ar [j];
 		tt1.GetChild (1).GetComponent<setAr> ().t = d1ar [j];
 		tt1.GetChild (0).GetComponent<setAr> ().manSet2();
 		tt1.GetChild (1).GetComponent<setAr> ().manSet2();
 		tt1.GetChild (6).gameObject.SetActive (true);
-		bb.gameObject.SetActive (true);
+		price.gameObject.SetActive (true);
 
-		if (!ckop) {
+		if (!haveIt) {
 			tt1.GetChild (8).gameObject.SetActive (true);
-			bb.gameObject.SetActive (true);
+			price.gameObject.SetActive (true);
 			tt1.GetChild (8).GetChild (0).gameObject.SetActive (false);
 			tt1.FindChild ("bars").GetChild (1).gameObject.SetActive (false);
 			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.SetActive (true);
@@ -201,7 +201,7 @@ public partial class menuman : MonoBehaviour {
 			//flag
 			tt1.GetChild (6).gameObject.SetActive (false);
 			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.SetActive (true);
-			bb.gameObject.SetActive (true);
+			price.gameObject.SetActive (true);
 			if (cost > PlayerPrefs.GetInt ("coins")) {
 
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.GetComponent<Button> ().interactable = false;
@@ -222,26 +222,26 @@ public partial class menuman : MonoBehaviour {
 			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").GetChild (0).gameObject.SetActive (true);
 			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").GetChild (1).gameObject.SetActive (false);
 			tt1.FindChild ("bars").GetChild (1).gameObject.SetActive (false);
-			bb.GetComponent<Text> ().text = string.Empty;
+			price.GetComponent<Text> ().text = string.Empty;
 		}
 		else {
 			tt1.GetChild (8).gameObject.SetActive (true);
 			tt1.GetChild (9).gameObject.SetActive (false);
 			tt1.GetChild (8).GetChild (0).gameObject.SetActive (true);
 			tt1.FindChild ("bars").GetChild (1).gameObject.SetActive (true);
-			Transform hhh = tt1.FindChild ("bars").GetChild (1);
-			for (int ii = 0; ii < hhh.childCount; ++ii) {
-				hhh.GetChild (ii).gameObject.SetActive (false);
+			Transform bars = tt1.FindChild ("bars").GetChild (1);
+			for (int i = 0; i < bars.childCount; ++i) {
+				bars.GetChild (i).gameObject.SetActive (false);
 			}
-			// Lights one bar per owned level. curlev must not exceed the number of bar children or
+			// Lights one bar per owned level. myLev must not exceed the number of bar children or
 			// GetChild throws.
-			for (int ii = 0; ii < curlev; ++ii) {
-				hhh.GetChild (ii).gameObject.SetActive (true);
+			for (int i = 0; i < myLev; ++i) {
+				bars.GetChild (i).gameObject.SetActive (true);
 			}
 			// At full bars the buy button is hidden and the price is cleared.
-			if (curlev == hhh.childCount) {
+			if (myLev == bars.childCount) {
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.SetActive (false);
-				bb.GetComponent<Text> ().text = string.Empty;
+				price.GetComponent<Text> ().text = string.Empty;
 			} 
 			else {
 
@@ -258,7 +258,7 @@ public partial class menuman : MonoBehaviour {
 					GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").GetChild (1).gameObject.SetActive (true);
 				}
 			} 
-			else if (curlev != hhh.childCount) {
+			else if (myLev != bars.childCount) {
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.SetActive (true);
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.GetComponent<Button> ().interactable = true;
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").GetChild (0).gameObject.SetActive (true);
