@@ -569,82 +569,82 @@ public void doTut ()
 			if (f == 10) {
 				f2 = 43; //snail
 			}
-			string ttb = string.Empty;
+			string key = string.Empty;
 			
 			bool haveIt = false;
 			int myLev = 0;
 			if (f2 == 11) {
-				ttb = "gas_lev";
+				key = "gas_lev";
 				// Gas is created at level 1 when missing and is always treated as owned.
 				if (!PlayerPrefs.HasKey ("gas_lev")) {
 					PlayerPrefs.SetInt ("gas_lev", 1);
 				}
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
 				haveIt = true;
 				myLev = PlayerPrefs.GetInt ("gas_lev", 1);
 			} else if (f2 == 12) {
-				ttb = "fence_lev";
+				key = "fence_lev";
 				// Fence counts as owned only at level 2, and an owned fence is skipped below.
-				haveIt = PlayerPrefs.GetInt (ttb, 0) == 2;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				haveIt = PlayerPrefs.GetInt (key, 0) == 2;
+				myLev = PlayerPrefs.GetInt (key, 0);
 			} else if (f2 == 21) {
-				ttb = "brain_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "brain_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 				
 			} else if (f2 == 22) {
-				ttb = "turret_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "turret_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 			} else if (f2 == 23) {
-				ttb = "skull_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "skull_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 				
 			} else if (f2 == 31) {
-				ttb = "rock_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "rock_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 			} else if (f2 == 32) {
-				ttb = "decoy_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "decoy_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 			} else if (f2 == 33) {
-				ttb = "ghost_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "ghost_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 				
 			} else if (f2 == 41) {
-				ttb = "recycle_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "recycle_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 			} else if (f2 == 42) {
-				ttb = "focus_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "focus_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 				
 			} else if (f2 == 43) {
-				ttb = "snail_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "snail_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 				
 			}
 			// Cost starts at sc1[f2] and is raised to the power sc2[f2] once per owned level, then
 			// rounded and multiplied by 100. With sc1 2, sc2 2 and level 2 that is 2, 4, 16,
 			// giving 1600. Both arrays need an entry at index f2, up to 43.
-			float tmmm = sc1 [f2];
-			for (int ar = 0; ar < myLev; ar++) {
-				tmmm = Mathf.Pow (tmmm, sc2 [f2]);
+			float cost = sc1 [f2];
+			for (int i = 0; i < myLev; i++) {
+				cost = Mathf.Pow (cost, sc2 [f2]);
 			}
-			tmmm = Mathf.Round (tmmm) * 100;
+			cost = Mathf.Round (cost) * 100;
 			// Gas at level 1 has a fixed price of 1000 instead.
 			if (myLev == 1 && f2 == 11) {
-				tmmm = 1000;
+				cost = 1000;
 			}
 			
 			
 			if (!haveIt) {
-				if (tmmm > PlayerPrefs.GetInt ("coins")) {
+				if (cost > PlayerPrefs.GetInt ("coins")) {
 					if (GameObject.Find ("ts_b_" + f2.ToString ()) != null) {
 						GameObject.Find ("ts_b_" + f2.ToString ()).transform.FindChild ("guac").GetComponent<Image> ().enabled = false;
 					}
@@ -663,7 +663,7 @@ public void doTut ()
 					
 				}
 				
-				if (tmmm > PlayerPrefs.GetInt ("coins")) {
+				if (cost > PlayerPrefs.GetInt ("coins")) {
 					if (GameObject.Find ("ts_b_" + f2.ToString ()) != null) {
 						GameObject.Find ("ts_b_" + f2.ToString ()).transform.FindChild ("guac").GetComponent<Image> ().enabled = false;
 					}
