@@ -219,7 +219,7 @@ public partial class menuman : MonoBehaviour
 	/// entries with "score" (thousandths of a second) and "user" holding "name" and "id". An error
 	/// or empty reply changes nothing.
 	/// </summary>
-	private void FriendsHighscoreHndlr (string json)
+	private void FriendsHighscoreHandler (string json)
 	{
 		Dictionary<string, object> diag = Json.Deserialize (json) as Dictionary<string, object>;
 		if (diag == null || !diag.ContainsKey ("data")) {

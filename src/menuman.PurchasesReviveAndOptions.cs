@@ -533,7 +533,7 @@ public void doTut ()
 		
 		
 		
-		int xo = 0;
+		int buyable = 0;
 		for (int f = 0; f < 11; f++) {
 			int f2 = 0;
 			if (f == 0) {
@@ -653,7 +653,7 @@ public void doTut ()
 						GameObject.Find ("ts_b_" + f2.ToString ()).transform.FindChild ("guac").GetComponent<Image> ().enabled = true;
 					}
 					
-					xo++;
+					buyable++;
 				}
 			} else {
 				
@@ -671,7 +671,7 @@ public void doTut ()
 					if (GameObject.Find ("ts_b_" + f2.ToString ()) != null) {
 						GameObject.Find ("ts_b_" + f2.ToString ()).transform.FindChild ("guac").GetComponent<Image> ().enabled = true;
 					}
-					xo++;
+					buyable++;
 				}
 				
 			}
@@ -681,7 +681,7 @@ public void doTut ()
 		
 		// The badges were hidden on entry and come back only when at least one upgrade can be
 		// bought.
-		if (xo > 0) {
+		if (buyable > 0) {
 			if (GameObject.Find ("jeb")) {
 				
 				GameObject.Find ("jeb").GetComponent<Image> ().enabled = true;
@@ -707,6 +707,6 @@ public void doTut ()
 			
 			GameObject.Find ("Menu").transform.FindChild ("3").FindChild ("board").GetComponent<RectTransform> ().localScale = Vector3.one;
 		}
-		FriendsHighscoreHndlr (res.RawResult);
+		FriendsHighscoreHandler (res.RawResult);
 	}
 }
