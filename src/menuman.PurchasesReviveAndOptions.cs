@@ -118,7 +118,7 @@ public partial class menuman : MonoBehaviour
 		GameObject.Find ("tohide").GetComponent<RectTransform> ().localScale = Vector3.one;
 		GameObject.Find ("bg_gp").GetComponent<RectTransform> ().localScale = Vector3.one;
 		
-		CancelInvoke ("tt2");
+		CancelInvoke ("playReward4");
 		
 		myFollow.doere ();
 		Transform myplay = GameObject.FindGameObjectWithTag ("Player").transform;

@@ -49,7 +49,7 @@ public partial class menuman : MonoBehaviour {
 		GameObject.Find ("tohide").GetComponent<RectTransform> ().localScale = Vector3.one;
 		GameObject.Find ("bg_gp").GetComponent<RectTransform> ().localScale = Vector3.one;
 
-		CancelInvoke ("tt2");
+		CancelInvoke ("playReward4");
 
 		setupMissions ();
 		myFollow.doere ();
@@ -210,7 +210,7 @@ public partial class menuman : MonoBehaviour {
 		GameObject.Find ("tohide").GetComponent<RectTransform> ().localScale = Vector3.one;
 		GameObject.Find ("bg_gp").GetComponent<RectTransform> ().localScale = Vector3.one;
 
-		CancelInvoke ("tt2");
+		CancelInvoke ("playReward4");
 
 		setupMissions ();
 		myFollow.doere ();

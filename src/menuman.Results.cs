@@ -56,7 +56,7 @@ public partial class menuman : MonoBehaviour {
 		tk3ani.speed=.125f;
 
 		updateunlockers();
-		Invoke("tt2",.5f);
+		Invoke("playReward4",.5f);
 
 		Canv2.transform.GetChild(0).GetComponent<RectTransform>().localScale=new Vector3(0f,1f,1f);
 		Canv2.GetComponent<GraphicRaycaster>().enabled=false;

@@ -288,15 +288,15 @@ public partial class menuman : MonoBehaviour {
 			powerPan1.transform.FindChild("Button").GetComponent<Button>().interactable = true;
 		}
 	}
-	void tt2()
+	void playReward4()
 	{
 		SoundManager.PlaySFX ("Reward 4");
 	}
-	void tt()
+	void playRewards()
 	{
 		SoundManager.PlaySFX ("Reward 3");
-		// Invoke calls tt2 by name, so renaming tt2 silently drops the second sound.
-		Invoke ("tt2", 0.5f);
+		// Invoke calls playReward4 by name, so renaming it silently drops the second sound.
+		Invoke ("playReward4", 0.5f);
 	}
 	void bb55()
 	{
