@@ -258,8 +258,8 @@ public partial class menuman : MonoBehaviour {
 
 
 
-		foreach (powerButt qa in powerz) {
-			qa.ss1 ();
+		foreach (powerButt power in powerz) {
+			power.ss1 ();
 		}
 
 
@@ -431,8 +431,8 @@ public partial class menuman : MonoBehaviour {
 
 
 
-		foreach (moneysc2 qa in mymonz) {
-			qa.xUpdate ();
+		foreach (moneysc2 m in mymonz) {
+			m.xUpdate ();
 		}
 
 
