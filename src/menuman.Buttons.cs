@@ -135,7 +135,7 @@ public partial class menuman : MonoBehaviour
 				prevb = menl.ToString ();
 			}
 			menl = int.Parse (n);
-			// Page 1 stays under the others; these are the pages dis() hides.
+			// Page 1 stays under the others; these are the pages hidePages() hides.
 			foreach (string pg in new string[] { "2", "3", "4", "5", "7" }) {
 				MenuM.FindChild (pg).gameObject.SetActive (pg == n);
 			}
@@ -219,7 +219,7 @@ public partial class menuman : MonoBehaviour
 	/// entries with "score" (thousandths of a second) and "user" holding "name" and "id". An error
 	/// or empty reply changes nothing.
 	/// </summary>
-	private void FriendsHighscoreHndlr (string json)
+	private void FriendsHighscoreHandler (string json)
 	{
 		Dictionary<string, object> diag = Json.Deserialize (json) as Dictionary<string, object>;
 		if (diag == null || !diag.ContainsKey ("data")) {

@@ -23,7 +23,7 @@ public partial class menuman : MonoBehaviour
 			// The stored string must hold at least skinlen characters, or this index throws. Each
 			// character is one skin, '1' meaning owned, and ind2 is forced to '1': "1000" with
 			// skinlen 4 and ind2 2 becomes "1010".
-			if (mstrs.ToCharArray () [z] == char.Parse ("1") || z == ind2) {
+			if (mstrs.ToCharArray () [z] == '1' || z == ind2) {
 				its += "1";
 			} else {
 				its += "0";
@@ -115,10 +115,10 @@ public partial class menuman : MonoBehaviour
 		PlayerPrefs.SetInt ("timeforad", 1);
 		Invoke ("CAA", 0.1f);
 		
-		GameObject.Find ("tohide").GetComponent<RectTransform> ().localScale = new Vector3 (1f, 1f, 1f);
-		GameObject.Find ("bg_gp").GetComponent<RectTransform> ().localScale = new Vector3 (1f, 1f, 1f);
+		GameObject.Find ("tohide").GetComponent<RectTransform> ().localScale = Vector3.one;
+		GameObject.Find ("bg_gp").GetComponent<RectTransform> ().localScale = Vector3.one;
 		
-		CancelInvoke ("tt2");
+		CancelInvoke ("playReward4");
 		
 		myFollow.doere ();
 		Transform myplay = GameObject.FindGameObjectWithTag ("Player").transform;
@@ -145,11 +145,11 @@ public partial class menuman : MonoBehaviour
 		
 		
 		// Only AI cars whose nav agent is disabled are spawned again.
-		CarAIControl[] fgdd = GameObject.FindObjectsOfType<CarAIControl> ();
+		CarAIControl[] cars = GameObject.FindObjectsOfType<CarAIControl> ();
 		
-		foreach (CarAIControl fggt in fgdd) {
-			if (!fggt.agent.enabled) {
-				fggt.OnSpawned ();
+		foreach (CarAIControl car in cars) {
+			if (!car.agent.enabled) {
+				car.OnSpawned ();
 			}
 		}
 		
@@ -161,7 +161,7 @@ public partial class menuman : MonoBehaviour
 		Time.timeScale = 1f;
 		// With timeScale back at 1, this restores a 0.02 second physics step, that is 50 steps per
 		// second.
-		Time.fixedDeltaTime = Time.timeScale / 50 / 1;
+		Time.fixedDeltaTime = Time.timeScale / 50;
 		Camera.main.GetComponent<Blur> ().enabled = false;
 		myplay.GetComponent<CarController> ().didHit = false;
 		myMan.didStart = true;
@@ -172,9 +172,9 @@ public partial class menuman : MonoBehaviour
 		myMan.w1 ();
 		myMan.w2 ();
 		
-		foreach (powerButt fsfw in powerz) {
+		foreach (powerButt power in powerz) {
 			
-			fsfw.ss1 ();
+			power.ss1 ();
 		}
 		
 		
@@ -219,18 +219,18 @@ public partial class menuman : MonoBehaviour
 		if (isTut) {
 			ind1 = 0;
 		}
-		foreach (var tmptmp in GameObject.FindGameObjectWithTag("Player").GetComponentsInChildren<Transform>()) {
-			if (tmptmp.name == "flagPlane") {
-				flagmat = tmptmp.GetComponent<Renderer> ().material;
+		foreach (var child in GameObject.FindGameObjectWithTag("Player").GetComponentsInChildren<Transform>()) {
+			if (child.name == "flagPlane") {
+				flagmat = child.GetComponent<Renderer> ().material;
 				
-				tmptmp.GetComponent<Renderer> ().castShadows = false;
-				tmptmp.transform.parent.GetComponent<Renderer> ().castShadows = false;
-				tmptmp.GetComponent<Renderer> ().enabled = true;
+				child.GetComponent<Renderer> ().castShadows = false;
+				child.transform.parent.GetComponent<Renderer> ().castShadows = false;
+				child.GetComponent<Renderer> ().enabled = true;
 				// The last flag index means no flag, so the plane is hidden.
 				if (ind1 < flaglen - 1) {
 					flagmat.mainTexture = Resources.Load ("flags/flags" + ind1.ToString ()) as Texture;
 				} else {
-					tmptmp.GetComponent<Renderer> ().enabled = false;
+					child.GetComponent<Renderer> ().enabled = false;
 				}
 				// Only the first plane named flagPlane is used.
 				break;
@@ -258,7 +258,7 @@ public partial class menuman : MonoBehaviour
 		coll2.skip ();
 	}
 
-	void aaaa ()
+	void showMissions ()
 	{
 		tk1ani.speed = 0.5f;
 		tk2ani.speed = 0.5f;
@@ -281,7 +281,7 @@ public void doTut ()
 		inTut = false;
 		if (!isTut) {
 			print("TT");
-			Invoke("aaaa",0.1f);
+			Invoke("showMissions",0.1f);
 		}
 		
 		if (noiser && noiser.isPlaying) {
@@ -304,17 +304,17 @@ public void doTut ()
 			fa = GameObject.Find ("indGas").GetComponentsInChildren<Transform> ();
 			
 			
-			foreach (var tmfff in fa) {
-				if (tmfff.GetComponent<Text> ()) {
+			foreach (var child in fa) {
+				if (child.GetComponent<Text> ()) {
 					
 					// The fade takes 0.25 seconds and ignores timeScale.
-					tmfff.GetComponent<Text> ().CrossFadeAlpha (0f, 0.25f, true);
-				} else if (tmfff.GetComponent<Image> ()) {
+					child.GetComponent<Text> ().CrossFadeAlpha (0f, 0.25f, true);
+				} else if (child.GetComponent<Image> ()) {
 					
-					tmfff.GetComponent<Image> ().CrossFadeAlpha (0f, 0.25f, true);
+					child.GetComponent<Image> ().CrossFadeAlpha (0f, 0.25f, true);
 				}
-				if (tmfff.GetComponent<Animator> ()) {
-					tmfff.GetComponent<Animator> ().enabled = false;
+				if (child.GetComponent<Animator> ()) {
+					child.GetComponent<Animator> ().enabled = false;
 				}
 				
 			}
@@ -533,7 +533,7 @@ public void doTut ()
 		
 		
 		
-		int xo = 0;
+		int buyable = 0;
 		for (int f = 0; f < 11; f++) {
 			int f2 = 0;
 			if (f == 0) {
@@ -569,82 +569,82 @@ public void doTut ()
 			if (f == 10) {
 				f2 = 43; //snail
 			}
-			string ttb = string.Empty;
+			string key = string.Empty;
 			
 			bool haveIt = false;
 			int myLev = 0;
 			if (f2 == 11) {
-				ttb = "gas_lev";
+				key = "gas_lev";
 				// Gas is created at level 1 when missing and is always treated as owned.
 				if (!PlayerPrefs.HasKey ("gas_lev")) {
 					PlayerPrefs.SetInt ("gas_lev", 1);
 				}
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
 				haveIt = true;
 				myLev = PlayerPrefs.GetInt ("gas_lev", 1);
 			} else if (f2 == 12) {
-				ttb = "fence_lev";
+				key = "fence_lev";
 				// Fence counts as owned only at level 2, and an owned fence is skipped below.
-				haveIt = PlayerPrefs.GetInt (ttb, 0) == 2;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				haveIt = PlayerPrefs.GetInt (key, 0) == 2;
+				myLev = PlayerPrefs.GetInt (key, 0);
 			} else if (f2 == 21) {
-				ttb = "brain_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "brain_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 				
 			} else if (f2 == 22) {
-				ttb = "turret_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "turret_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 			} else if (f2 == 23) {
-				ttb = "skull_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "skull_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 				
 			} else if (f2 == 31) {
-				ttb = "rock_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "rock_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 			} else if (f2 == 32) {
-				ttb = "decoy_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "decoy_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 			} else if (f2 == 33) {
-				ttb = "ghost_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "ghost_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 				
 			} else if (f2 == 41) {
-				ttb = "recycle_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "recycle_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 			} else if (f2 == 42) {
-				ttb = "focus_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "focus_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 				
 			} else if (f2 == 43) {
-				ttb = "snail_lev";
-				haveIt = PlayerPrefs.GetInt (ttb, 0) > 0;
-				myLev = PlayerPrefs.GetInt (ttb, 0);
+				key = "snail_lev";
+				haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+				myLev = PlayerPrefs.GetInt (key, 0);
 				
 			}
 			// Cost starts at sc1[f2] and is raised to the power sc2[f2] once per owned level, then
 			// rounded and multiplied by 100. With sc1 2, sc2 2 and level 2 that is 2, 4, 16,
 			// giving 1600. Both arrays need an entry at index f2, up to 43.
-			float tmmm = sc1 [f2];
-			for (int ar = 0; ar < myLev; ar++) {
-				tmmm = Mathf.Pow (tmmm, sc2 [f2]);
+			float cost = sc1 [f2];
+			for (int i = 0; i < myLev; i++) {
+				cost = Mathf.Pow (cost, sc2 [f2]);
 			}
-			tmmm = Mathf.Round (tmmm) * 100;
+			cost = Mathf.Round (cost) * 100;
 			// Gas at level 1 has a fixed price of 1000 instead.
 			if (myLev == 1 && f2 == 11) {
-				tmmm = 1000;
+				cost = 1000;
 			}
 			
 			
 			if (!haveIt) {
-				if (tmmm > PlayerPrefs.GetInt ("coins")) {
+				if (cost > PlayerPrefs.GetInt ("coins")) {
 					if (GameObject.Find ("ts_b_" + f2.ToString ()) != null) {
 						GameObject.Find ("ts_b_" + f2.ToString ()).transform.FindChild ("guac").GetComponent<Image> ().enabled = false;
 					}
@@ -653,7 +653,7 @@ public void doTut ()
 						GameObject.Find ("ts_b_" + f2.ToString ()).transform.FindChild ("guac").GetComponent<Image> ().enabled = true;
 					}
 					
-					xo++;
+					buyable++;
 				}
 			} else {
 				
@@ -663,7 +663,7 @@ public void doTut ()
 					
 				}
 				
-				if (tmmm > PlayerPrefs.GetInt ("coins")) {
+				if (cost > PlayerPrefs.GetInt ("coins")) {
 					if (GameObject.Find ("ts_b_" + f2.ToString ()) != null) {
 						GameObject.Find ("ts_b_" + f2.ToString ()).transform.FindChild ("guac").GetComponent<Image> ().enabled = false;
 					}
@@ -671,7 +671,7 @@ public void doTut ()
 					if (GameObject.Find ("ts_b_" + f2.ToString ()) != null) {
 						GameObject.Find ("ts_b_" + f2.ToString ()).transform.FindChild ("guac").GetComponent<Image> ().enabled = true;
 					}
-					xo++;
+					buyable++;
 				}
 				
 			}
@@ -681,7 +681,7 @@ public void doTut ()
 		
 		// The badges were hidden on entry and come back only when at least one upgrade can be
 		// bought.
-		if (xo > 0) {
+		if (buyable > 0) {
 			if (GameObject.Find ("jeb")) {
 				
 				GameObject.Find ("jeb").GetComponent<Image> ().enabled = true;
@@ -707,6 +707,6 @@ public void doTut ()
 			
 			GameObject.Find ("Menu").transform.FindChild ("3").FindChild ("board").GetComponent<RectTransform> ().localScale = Vector3.one;
 		}
-		FriendsHighscoreHndlr (res.RawResult);
+		FriendsHighscoreHandler (res.RawResult);
 	}
 }

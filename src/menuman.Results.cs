@@ -56,12 +56,12 @@ public partial class menuman : MonoBehaviour {
 		tk3ani.speed=.125f;
 
 		updateunlockers();
-		Invoke("tt2",.5f);
+		Invoke("playReward4",.5f);
 
 		Canv2.transform.GetChild(0).GetComponent<RectTransform>().localScale=new Vector3(0f,1f,1f);
 		Canv2.GetComponent<GraphicRaycaster>().enabled=false;
 		myMan.puthint();
-		oth.GetComponent<RectTransform>().localScale=new Vector3(1f,1f,1f);
+		oth.GetComponent<RectTransform>().localScale=Vector3.one;
 		oth.GetComponent<Animator>().Play("Other_in");
 		// On tvOS or standalone builds, Retry gets focus so a controller or keyboard can move
 		// through the menu at once.
@@ -75,9 +75,9 @@ public partial class menuman : MonoBehaviour {
 
 		// mission_do must hold at least three characters, one per mission, where '1' means done. A
 		// shorter saved string throws here. The default "000" means none are done.
-		missdo1=missdo.ToCharArray()[0]=="1".ToCharArray()[0];
-		missdo2=missdo.ToCharArray()[1]=="1".ToCharArray()[0];
-		missdo3=missdo.ToCharArray()[2]=="1".ToCharArray()[0];
+		missdo1=missdo.ToCharArray()[0]=='1';
+		missdo2=missdo.ToCharArray()[1]=='1';
+		missdo3=missdo.ToCharArray()[2]=='1';
 
 		missdoz[0]=missdo1;
 		missdoz[1]=missdo2;

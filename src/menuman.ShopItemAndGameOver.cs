@@ -40,37 +40,37 @@ public partial class menuman : MonoBehaviour {
 			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("bars").gameObject.SetActive (false);
 			inFlag = true;
 		}
-		string mystr = string.Empty;
-		bool ckop = false;
-		int curlev = 0;
+		string key = string.Empty;
+		bool haveIt = false;
+		int myLev = 0;
 		if (j == 11) {
-			mystr = "gas_lev";
+			key = "gas_lev";
 			// Gas is seeded at level 1 and is always treated as owned.
 			if (!PlayerPrefs.HasKey ("gas_lev")) {
 				PlayerPrefs.SetInt ("gas_lev", 1);
 			}
-			ckop = PlayerPrefs.GetInt (mystr, 0) > 0;
-			ckop = true;
-			curlev = PlayerPrefs.GetInt ("gas_lev", 1);
+			haveIt = PlayerPrefs.GetInt (key, 0) > 0;
+			haveIt = true;
+			myLev = PlayerPrefs.GetInt ("gas_lev", 1);
 		}
 		else if (j == 12) {
-			mystr = "fence_lev";
+			key = "fence_lev";
 			// The fence only counts as owned at exactly level 2.
-			ckop = PlayerPrefs.GetInt (mystr, 0) == 2;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			haveIt = PlayerPrefs.GetInt (key, 0) == 2;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 13) {
-			mystr = "flag_lev";
-			ckop = true;
+			key = "flag_lev";
+			haveIt = true;
 			// A first visit seeds flag_lev at 2, so the flag tab never reads an empty level.
 			if (!PlayerPrefs.HasKey ("flag_lev")) {
 				PlayerPrefs.SetInt ("flag_lev", 2);
 			}
-			curlev = PlayerPrefs.GetInt (mystr);
+			myLev = PlayerPrefs.GetInt (key);
 			// When flag_lev has reached flaglen, the flag picture and buy button are hidden and
 			// the method returns before any texts, video or price are set, with the focus set
 			// back as at the end.
-			if (flaglen == curlev) 
+			if (flaglen == myLev) 
 			{
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("flags").FindChild ("flagger").gameObject.SetActive (false);
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.SetActive (false);
@@ -84,7 +84,7 @@ public partial class menuman : MonoBehaviour {
 			// Advances find to the next flag whose character in myflags is not '1', wrapping to 0
 			// after the last flag. myflags must be at least flaglen characters long or the index
 			// throws.
-			while(flagunlocked.ToCharArray() [find] == char.Parse("1"))
+			while(flagunlocked.ToCharArray() [find] == '1')
 			{
 				find++;
 				if (find < 0) {
@@ -99,52 +99,52 @@ public partial class menuman : MonoBehaviour {
 			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("flags").FindChild ("flagger").GetComponent<Image> ().sprite = Resources.Load<Sprite> ( "flags/" + "flags" + find.ToString());
 		}
 		else if (j == 21) {
-			mystr = "brain_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "brain_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		} 
 		else if (j == 22) {
-			mystr = "turret_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "turret_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 
 		} 
 		else if (j == 23) {
-			mystr = "skull_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "skull_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 31) {
-			mystr = "rock_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "rock_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 32) {
-			mystr = "decoy_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "decoy_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 33) {
-			mystr = "ghost_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "ghost_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 41) {
-			mystr = "recycle_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "recycle_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 42) {
-			mystr = "focus_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "focus_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
 		else if (j == 43) {
-			mystr = "snail_lev";
-			ckop = PlayerPrefs.GetInt (mystr,0) > 0;
-			curlev = PlayerPrefs.GetInt (mystr, 0);
+			key = "snail_lev";
+			haveIt = PlayerPrefs.GetInt (key,0) > 0;
+			myLev = PlayerPrefs.GetInt (key, 0);
 		}
-		selst = mystr;
+		selst = key;
 		// The text arrays are indexed by j, which reaches 43, so each needs at least 44 entries.
 		tt1.GetChild (0).GetComponent<Text> ().text = t1ar[j];
 		tt1.GetChild (1).GetComponent<Text> ().text = d1ar[j];
@@ -156,30 +156,30 @@ public partial class menuman : MonoBehaviour {
 		p.m_strFileName = "videos/buy/" + j.ToString() + ".mp4";
 		p.Load ("videos/buy/" + j.ToString() + ".mp4");
 		// Price is sc1[j] raised to the power sc2[j] once per owned level, then rounded and
-		// multiplied by 100. For example, sc1 = 2, sc2 = 1.5 and curlev = 2 gives 2^1.5 = 2.83,
+		// multiplied by 100. For example, sc1 = 2, sc2 = 1.5 and myLev = 2 gives 2^1.5 = 2.83,
 		// then 2.83^1.5 = 4.76, which rounds to 5 and costs 500. sc1 and sc2 must have an entry at
 		// index j.
 		float cost = sc1 [j];
-		for (int what = 0; what < curlev; ++what) {
+		for (int i = 0; i < myLev; ++i) {
 			cost = Mathf.Pow (cost, sc2 [j]);
 		}
 		cost = Mathf.Round( cost ) * 100f;
 		// Gas at level 1 is always priced at 1000, whatever the formula gives.
-		if (curlev == 1 && j == 11) {
+		if (myLev == 1 && j == 11) {
 			cost = 1000;
 		}
-		GameObject bb = tt1.GetChild (10).GetChild (0).gameObject;
-		bb.GetComponent<Text> ().text = cost.ToString ();
+		GameObject price = tt1.GetChild (10).GetChild (0).gameObject;
+		price.GetComponent<Text> ().text = cost.ToString ();
 		tt1.GetChild (0).GetComponent<setAr> ().t = t1ar [j];
 		tt1.GetChild (1).GetComponent<setAr> ().t = d1ar [j];
 		tt1.GetChild (0).GetComponent<setAr> ().manSet2();
 		tt1.GetChild (1).GetComponent<setAr> ().manSet2();
 		tt1.GetChild (6).gameObject.SetActive (true);
-		bb.gameObject.SetActive (true);
+		price.gameObject.SetActive (true);
 
-		if (!ckop) {
+		if (!haveIt) {
 			tt1.GetChild (8).gameObject.SetActive (true);
-			bb.gameObject.SetActive (true);
+			price.gameObject.SetActive (true);
 			tt1.GetChild (8).GetChild (0).gameObject.SetActive (false);
 			tt1.FindChild ("bars").GetChild (1).gameObject.SetActive (false);
 			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.SetActive (true);
@@ -201,7 +201,7 @@ public partial class menuman : MonoBehaviour {
 			//flag
 			tt1.GetChild (6).gameObject.SetActive (false);
 			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.SetActive (true);
-			bb.gameObject.SetActive (true);
+			price.gameObject.SetActive (true);
 			if (cost > PlayerPrefs.GetInt ("coins")) {
 
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.GetComponent<Button> ().interactable = false;
@@ -222,26 +222,26 @@ public partial class menuman : MonoBehaviour {
 			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").GetChild (0).gameObject.SetActive (true);
 			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").GetChild (1).gameObject.SetActive (false);
 			tt1.FindChild ("bars").GetChild (1).gameObject.SetActive (false);
-			bb.GetComponent<Text> ().text = string.Empty;
+			price.GetComponent<Text> ().text = string.Empty;
 		}
 		else {
 			tt1.GetChild (8).gameObject.SetActive (true);
 			tt1.GetChild (9).gameObject.SetActive (false);
 			tt1.GetChild (8).GetChild (0).gameObject.SetActive (true);
 			tt1.FindChild ("bars").GetChild (1).gameObject.SetActive (true);
-			Transform hhh = tt1.FindChild ("bars").GetChild (1);
-			for (int ii = 0; ii < hhh.childCount; ++ii) {
-				hhh.GetChild (ii).gameObject.SetActive (false);
+			Transform bars = tt1.FindChild ("bars").GetChild (1);
+			for (int i = 0; i < bars.childCount; ++i) {
+				bars.GetChild (i).gameObject.SetActive (false);
 			}
-			// Lights one bar per owned level. curlev must not exceed the number of bar children or
+			// Lights one bar per owned level. myLev must not exceed the number of bar children or
 			// GetChild throws.
-			for (int ii = 0; ii < curlev; ++ii) {
-				hhh.GetChild (ii).gameObject.SetActive (true);
+			for (int i = 0; i < myLev; ++i) {
+				bars.GetChild (i).gameObject.SetActive (true);
 			}
 			// At full bars the buy button is hidden and the price is cleared.
-			if (curlev == hhh.childCount) {
+			if (myLev == bars.childCount) {
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.SetActive (false);
-				bb.GetComponent<Text> ().text = string.Empty;
+				price.GetComponent<Text> ().text = string.Empty;
 			} 
 			else {
 
@@ -258,7 +258,7 @@ public partial class menuman : MonoBehaviour {
 					GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").GetChild (1).gameObject.SetActive (true);
 				}
 			} 
-			else if (curlev != hhh.childCount) {
+			else if (myLev != bars.childCount) {
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.SetActive (true);
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").gameObject.GetComponent<Button> ().interactable = true;
 				GameObject.Find ("sto2").transform.GetChild (0).FindChild ("coB").GetChild (0).gameObject.SetActive (true);
@@ -288,15 +288,15 @@ public partial class menuman : MonoBehaviour {
 			powerPan1.transform.FindChild("Button").GetComponent<Button>().interactable = true;
 		}
 	}
-	void tt2()
+	void playReward4()
 	{
 		SoundManager.PlaySFX ("Reward 4");
 	}
-	void tt()
+	void playRewards()
 	{
 		SoundManager.PlaySFX ("Reward 3");
-		// Invoke calls tt2 by name, so renaming tt2 silently drops the second sound.
-		Invoke ("tt2", 0.5f);
+		// Invoke calls playReward4 by name, so renaming it silently drops the second sound.
+		Invoke ("playReward4", 0.5f);
 	}
 	void bb55()
 	{
@@ -378,117 +378,116 @@ public partial class menuman : MonoBehaviour {
 			}
 		}
 		SteamMan.UploadScore ((int)overts, 0);
-		int ddd = totmon;
-		if (ddd > PlayerPrefs.GetInt ("LB_score2", 0)) {
-			PlayerPrefs.SetInt ("LB_score2", ddd);
+		int total = totmon;
+		if (total > PlayerPrefs.GetInt ("LB_score2", 0)) {
+			PlayerPrefs.SetInt ("LB_score2", total);
 		}
-		SteamMan.UploadScore (ddd, 1);
+		SteamMan.UploadScore (total, 1);
 		SteamMan.UploadScore (PlayerPrefs.GetInt ("zombs"), 2);
 		SteamMan.UploadScore (1, 3);
 		bool yn;
-		bool isachv;
 		// Steam achievements are skipped on Oculus, but the leaderboard uploads still run.
 		if (!SteamMan.isOculus) {
 			if (myMan.curlev > 1) {
 				// Each achievement is read first and set only if not yet earned. Nothing is kept
 				// until StoreStats at the end.
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_0", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_0", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_0");
 				}
 			}
 			if (myMan.curlev > 2) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_1", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_1", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_1");
 				}
 			}
 			if (myMan.escaped) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_2", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_2", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_2");
 				}
 			}
-			int dcnt=0;
+			int tutsDone=0;
 			for (int i = 0; i < 12; ++i) {
 				if (PlayerPrefs.GetInt ("did_tut_" + i.ToString(),0) == 1) {
-					dcnt++;
+					tutsDone++;
 				}
 			}
-			if (dcnt == 12) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_11", out yn);
+			if (tutsDone == 12) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_11", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_11");
 				}
 			}
 		}
-		int sgg = 0;
+		int escapes = 0;
 		// The sum reaches 25 only if each escaped_ key holds 1.
-		for (int i = 0; i < 25; ++i) {
-			sgg += PlayerPrefs.GetInt ("escaped_" + i.ToString(),0);
+		for (int i = 0; i < skinlen; ++i) {
+			escapes += PlayerPrefs.GetInt ("escaped_" + i.ToString(),0);
 		}
-		SteamMan.UploadScore (sgg, 4);
+		SteamMan.UploadScore (escapes, 4);
 		if (!SteamMan.isOculus) {
-			if (sgg == 25) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_3", out yn);
+			if (escapes == skinlen) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_3", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_3");
 				}
 			}
 			if (PlayerPrefs.GetInt ("unlockedpp", 1) > 1) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_4", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_4", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_4");
 				}
 			}
-			if (PlayerPrefs.GetInt ("unlockedpp", 1) > 24) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_5", out yn);
+			if (PlayerPrefs.GetInt ("unlockedpp", 1) >= skinlen) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_5", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_5");
 				}
 			}
 			if (PlayerPrefs.GetInt ("mission_lev", 1) > 17) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_6", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_6", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_6");
 				}
 			}
 			if (overts > 60000) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_7", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_7", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_7");
 				}
 			}
 			if (overts > 300000) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_8", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_8", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_8");
 				}
 			}
 			if (totmon > 100000) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_9", out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_9", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_9");
 				}
 			}
-			int cnn = 0;
+			int earned = 0;
 			// Counts achievements 1_0 to 1_9 in order and stops at the first one missing. Ones set
 			// earlier in this call already count.
 			for (int i = 0; i < 10; ++i) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_" + i.ToString (), out yn);
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_" + i.ToString (), out yn);
 				if (yn) {
-					cnn++;
+					earned++;
 				} else {
 					break;
 				}
 			}
-			isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_11", out yn);
+			Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_11", out yn);
 			if (yn) {
-				cnn++;
+				earned++;
 			}
 			// 10 in a row plus 1_11 makes 11, which unlocks 1_10.
-			if (cnn == 11) {
-				isachv = Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_10", out yn);
+			if (earned == 11) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_10", out yn);
 				if (!yn) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_10");
 				}

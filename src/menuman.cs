@@ -452,7 +452,7 @@ public partial class menuman : MonoBehaviour
         }
         // With skinlen at 25, this only checks car 24. Its stat can have been raised by
         // unlocker_cc during the loop above.
-        for (int i = 24; i <= skinlen - 1; i++)
+        for (int i = skinlen - 1; i <= skinlen - 1; i++)
         {
             if (PlayerPrefs.GetInt("skyline " + (i).ToString("00"), 0) >= skinprices3[(i)])
             {
@@ -491,7 +491,7 @@ public partial class menuman : MonoBehaviour
 
 
     }
-    private void unlocker_cc(int inddd2)
+    private void unlocker_cc(int car)
     {
 
 
@@ -506,14 +506,14 @@ public partial class menuman : MonoBehaviour
         x = string.Empty;
         y = PlayerPrefs.GetString("myskins");
         // Rebuilds the owned-car string one character per car: '1' if already owned or if it is
-        // the car being unlocked. Example: "1000…" with inddd2 = 3 gives "1001…", still skinlen
+        // the car being unlocked. Example: "1000…" with car = 3 gives "1001…", still skinlen
         // characters long.
         for (int i = 0; i < skinlen; i++)
         {
 
             // Throws IndexOutOfRangeException if "myskins" is shorter than skinlen characters;
             // nothing here creates or pads it.
-            if (y.ToCharArray()[i] == char.Parse("1") || i == inddd2)
+            if (y.ToCharArray()[i] == '1' || i == car)
             {
                 x += "1";
             }
@@ -555,7 +555,7 @@ public partial class menuman : MonoBehaviour
 
 
         bool x;
-        x = skinsunlocked.ToCharArray()[0] == char.Parse("1");
+        x = skinsunlocked.ToCharArray()[0] == '1';
 
 
         // The first character decides the default choice: if car 0 is not owned, the second toggle
