@@ -452,7 +452,7 @@ public partial class menuman : MonoBehaviour
         }
         // With skinlen at 25, this only checks car 24. Its stat can have been raised by
         // unlocker_cc during the loop above.
-        for (int i = skinlen - 1; i <= skinlen - 1; i++)
+        for (int i = 24; i <= skinlen - 1; i++)
         {
             if (PlayerPrefs.GetInt("skyline " + (i).ToString("00"), 0) >= skinprices3[(i)])
             {
