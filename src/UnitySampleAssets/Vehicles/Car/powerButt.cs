@@ -295,7 +295,7 @@ namespace UnitySampleAssets.Vehicles.Car
 
             if (GameObject.Find("replayscreen") != null)
             {
-                (GameObject.Find("replayscreen").GetComponent<RectTransform>()).localPosition = Vector3.up * 0;
+                (GameObject.Find("replayscreen").GetComponent<RectTransform>()).localPosition = Vector3.zero;
             }
 
             Camera.main.GetComponent<CameraFilterPack_TV_WideScreenHorizontal>().enabled = false;
@@ -587,7 +587,7 @@ namespace UnitySampleAssets.Vehicles.Car
                 Camera.main.GetComponent<CameraFilterPack_Vision_Aura>().enabled = false;
                 myMan.zombieatt = 0;
 
-                player.GetChild(0).GetChild(1).FindChild("Cube_brain").DOScale(Vector3.zero * 1, 1);
+                player.GetChild(0).GetChild(1).FindChild("Cube_brain").DOScale(Vector3.zero, 1);
             }
             else if (transform.name.Substring(5, 2) == "23")
             {
