@@ -22,7 +22,7 @@ namespace UnitySampleAssets.Vehicles.Car
         int myn;
         string prefs;
         int j;
-        int r;
+        int level;
         public bool isDisp;
 
         int ff1;
@@ -35,7 +35,7 @@ namespace UnitySampleAssets.Vehicles.Car
 
         managerSc myMan;
         Transform player;
-        timesc ttt;
+        timesc myTimesc;
         menuman mmm;
         Transform powpar1;
         Transform powpar2;
@@ -50,7 +50,7 @@ namespace UnitySampleAssets.Vehicles.Car
             s2 = transform.GetChild(3).GetComponent<Image>();
             s1.fillAmount = 0;
             s2.fillAmount = 0;
-            ttt = FindObjectOfType<timesc>();
+            myTimesc = FindObjectOfType<timesc>();
             myMan = FindObjectOfType<managerSc>();
 
             player = GameObject.FindGameObjectWithTag("Player").transform;
@@ -153,8 +153,8 @@ namespace UnitySampleAssets.Vehicles.Car
             // button disabled, and the tutorial disables it either way.
             if (!isDisp)
             {
-                r = PlayerPrefs.GetInt(prefs);
-                if (r == 0)
+                level = PlayerPrefs.GetInt(prefs);
+                if (level == 0)
                 {
                     GetComponent<Button>().interactable = false;
                 }
@@ -320,8 +320,8 @@ namespace UnitySampleAssets.Vehicles.Car
             s2.fillAmount = 0;
             if (!isDisp)
             {
-                r = PlayerPrefs.GetInt(prefs);
-                if (r > 0)
+                level = PlayerPrefs.GetInt(prefs);
+                if (level > 0)
                 {
                     GetComponent<Button>().interactable = true;
                 }
@@ -391,7 +391,7 @@ namespace UnitySampleAssets.Vehicles.Car
                 mmm.finmiss(0);
             }
 
-            ttt.didpow = true;
+            myTimesc.didpow = true;
             s1.fillAmount = 1;
             s2.fillAmount = 0;
             isUsing = true;
