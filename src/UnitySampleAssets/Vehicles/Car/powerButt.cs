@@ -21,15 +21,15 @@ namespace UnitySampleAssets.Vehicles.Car
         float[] bias2;
         int myn;
         string prefs;
-        int j;
+        int code;
         int level;
         public bool isDisp;
 
-        int ff1;
+        int codeNum;
         int ff2;
-        string sf1;
+        string codeText;
         string sf2;
-        string nn;
+        string myName;
         Transform cubet;
         Transform cubeb;
 
@@ -111,40 +111,40 @@ namespace UnitySampleAssets.Vehicles.Car
             prefs = string.Empty;
             // The name needs at least seven characters with digits at positions 5 and 6, or
             // Substring or Parse throws. Codes not listed below leave prefs empty.
-            j = int.Parse(transform.name.Substring(5, 2));
-            if (j == 21)
+            code = int.Parse(transform.name.Substring(5, 2));
+            if (code == 21)
             {
                 prefs = "brain_lev";
             }
-            else if (j == 22)
+            else if (code == 22)
             {
                 prefs = "turret_lev";
             }
-            else if (j == 23)
+            else if (code == 23)
             {
                 prefs = "skull_lev";
             }
-            else if (j == 31)
+            else if (code == 31)
             {
                 prefs = "rock_lev";
             }
-            else if (j == 32)
+            else if (code == 32)
             {
                 prefs = "decoy_lev";
             }
-            else if (j == 33)
+            else if (code == 33)
             {
                 prefs = "ghost_lev";
             }
-            else if (j == 41)
+            else if (code == 41)
             {
                 prefs = "recycle_lev";
             }
-            else if (j == 42)
+            else if (code == 42)
             {
                 prefs = "focus_lev";
             }
-            else if (j == 43)
+            else if (code == 43)
             {
                 prefs = "snail_lev";
             }
@@ -172,7 +172,7 @@ namespace UnitySampleAssets.Vehicles.Car
 
         void secset()
         {
-            j = int.Parse(transform.name.Substring(5, 2));
+            code = int.Parse(transform.name.Substring(5, 2));
         }
 
         void doset()
@@ -197,16 +197,16 @@ namespace UnitySampleAssets.Vehicles.Car
             speed1 = PlayerPrefs.GetInt(prefs) + 1;
             speed2 = Mathf.Min(5, PlayerPrefs.GetInt(prefs) + 1);
 
-            nn = name;
+            myName = name;
 
-            sf1 = nn.Substring(5, 2);
+            codeText = myName.Substring(5, 2);
 
-            ff1 = int.Parse(sf1);
+            codeNum = int.Parse(codeText);
 
-            speed1 *= bias1[ff1];
-            speed2 *= bias2[ff1];
+            speed1 *= bias1[codeNum];
+            speed2 *= bias2[codeNum];
 
-            if (sf1 == "22")
+            if (codeText == "22")
             {
 
 				cubet = player.GetChild (0).GetChild (1).FindChild ("Cube_turret");
@@ -224,7 +224,7 @@ namespace UnitySampleAssets.Vehicles.Car
 
             }
 
-            if (sf1 == "21")
+            if (codeText == "21")
             {
 
 				cubeb = player.GetChild (0).GetChild (1).FindChild ("Cube_brain");
@@ -242,19 +242,19 @@ namespace UnitySampleAssets.Vehicles.Car
             // running for about 7000 seconds.
             if (myMan.isTut)
             {
-                if (j == 32)
+                if (code == 32)
                 {
                     speed1 = 3;
                 }
-                if (j == 22)
+                if (code == 22)
                 {
                     speed1 = 999;
                 }
-                if (j == 23)
+                if (code == 23)
                 {
                     speed1 = 7;
                 }
-                if (j == 41)
+                if (code == 41)
                 {
                     speed1 = 7;
                 }
