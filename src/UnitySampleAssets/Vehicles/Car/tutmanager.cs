@@ -507,7 +507,7 @@ namespace UnitySampleAssets.Vehicles.Car
             // otherwise keep shrinking the physics step.
             Time.fixedDeltaTime = Time.timeScale / 50f;
             FindObjectOfType<FollowTarget>().offset = FindObjectOfType<FollowTarget>().offset2;
-            GameObject eventsystem = GameObject.Find("EventSystem");
+            GameObject.Find("EventSystem");
 
             if (nacar.GetComponent<CarController>().loop)
             {
@@ -578,8 +578,7 @@ namespace UnitySampleAssets.Vehicles.Car
 
 
             // Each power button runs ss1 so that its state is reset for the next lesson.
-            powerButt[] pbb = FindObjectsOfType<powerButt>();
-            foreach (powerButt item in pbb)
+            foreach (powerButt item in FindObjectsOfType<powerButt>())
             {
                 item.ss1();
             }
