@@ -114,11 +114,11 @@ namespace UnitySampleAssets.Vehicles.Car
 
             // Only lesson 1 and lessons from 4 upward call spaw periodically, first after 1 s and
             // then every 2 s. Lessons 0, 2 and 3 run without these repeated spawns. The repeat
-            // keeps going until stopper() cancels "cP", so every exit from a lesson must go
+            // keeps going until stopper() cancels "spawn", so every exit from a lesson must go
             // through stopper().
             if (currTut == 1 || currTut>3)
             {
-                InvokeRepeating("cP", 1f, 2f);
+                InvokeRepeating("spawn", 1f, 2f);
             }
 
                 tutStart = true;
@@ -159,10 +159,10 @@ namespace UnitySampleAssets.Vehicles.Car
 
                 // The title is written 0.25 s later and read from currTut at that moment. If no
                 // language flag is set, the text keeps its previous value.
-                Invoke("st11", 0.25f);
+                Invoke("setTitle", 0.25f);
         }
 
-        void st11()
+        void setTitle()
         {
             if (myMan.mmm.isEnglish)
             {
@@ -180,7 +180,7 @@ namespace UnitySampleAssets.Vehicles.Car
 
         }
 
-        void cP()
+        void spawn()
         {
             myMan.spaw();
         }
@@ -189,7 +189,7 @@ namespace UnitySampleAssets.Vehicles.Car
         {
 
             // The start button is enabled only once a lesson has been picked. Start() disables it
-            // 0.5 s after load through bs().
+            // 0.5 s after load through disableStart().
             GameObject.Find("Button_Start").GetComponent<Button>().interactable = true;
 
             for (int i = 0; i < 12; i++)
@@ -290,7 +290,7 @@ namespace UnitySampleAssets.Vehicles.Car
             MCC = 0;
         }
 
-        private void bs()
+        private void disableStart()
         {
             GameObject.Find("Button_Start").GetComponent<Button>().interactable = false;
         }
@@ -303,7 +303,7 @@ namespace UnitySampleAssets.Vehicles.Car
             tutr = GameObject.Find("tutRaw").GetComponent<RawImage>();
 
             checkmarks();
-            Invoke("bs", 0.5f);
+            Invoke("disableStart", 0.5f);
             myMan = FindObjectOfType<managerSc>();
             isVR = myMan.isVR;
             // Every text table holds exactly 12 entries, one per lesson index 0 to 11. It must
@@ -480,7 +480,7 @@ namespace UnitySampleAssets.Vehicles.Car
             Transform nacar = GameObject.FindGameObjectWithTag("Player").transform;
 
 
-            // This is the fixed start point. st() repeats the same coordinates, so the two must be
+            // This is the fixed start point. placeCar() repeats the same coordinates, so the two must be
             // changed together.
             nacar.position = new Vector3(-97.6f, 0f, -121.4f);
             nacar.rotation = Quaternion.identity;
@@ -585,7 +585,7 @@ namespace UnitySampleAssets.Vehicles.Car
 
             // The car is placed again 0.1 s later. It ends at the start point even if the physics
             // or Reset handling above moved it during that time.
-            Invoke("st", 0.1f);
+            Invoke("placeCar", 0.1f);
             // This calls Play on the tutorial video again after the reset.
             Invoke("pPlay", 0.1f);
         }
@@ -598,7 +598,7 @@ namespace UnitySampleAssets.Vehicles.Car
             }
         }
 
-        private void st()
+        private void placeCar()
         {
             Transform nacarx = GameObject.FindGameObjectWithTag("Player").transform;
             nacarx.position = new Vector3(-97.6f, 0f, -121.4f);
@@ -663,7 +663,7 @@ namespace UnitySampleAssets.Vehicles.Car
             FindObjectOfType<CarUserControl>().startAnyway = false;
             tutStart = false;
             tutEnd = true;
-            CancelInvoke("cP");
+            CancelInvoke("spawn");
         }
 
 
