@@ -600,15 +600,15 @@ namespace UnitySampleAssets.Vehicles.Car
 
         private void placeCar()
         {
-            Transform nacarx = GameObject.FindGameObjectWithTag("Player").transform;
-            nacarx.position = new Vector3(-97.6f, 0f, -121.4f);
+            Transform nacar = GameObject.FindGameObjectWithTag("Player").transform;
+            nacar.position = new Vector3(-97.6f, 0f, -121.4f);
         }
 
-        public void fin(int a)
+        public void fin(int ind)
         {
             // The index is kept in a field because Invoke cannot pass arguments to finer. The
             // reward sound plays at once, and the scene reset follows 0.5 s later.
-            finind = a;
+            finind = ind;
 
             Invoke("finer", 0.5f);
 
@@ -633,11 +633,11 @@ namespace UnitySampleAssets.Vehicles.Car
             mmm = FindObjectOfType<menuman>();
         }
 
-        public void fin2(int f)
+        public void fin2(int ind)
         {
             // The flag is written before end() because end() redraws the checkmarks, and the
             // lesson just passed must already show as done.
-            PlayerPrefs.SetInt("did_tut_" + f.ToString(), 1);
+            PlayerPrefs.SetInt("did_tut_" + ind.ToString(), 1);
 
             end();
 
