@@ -32,7 +32,7 @@ namespace UnitySampleAssets.Vehicles.Car {
 		string[] segtexts2;
 		Light li;
 		bool isSlow;
-		string tempstring;
+		string progress;
 		float price_calc;
 		Text[] st_texts;
 
@@ -225,11 +225,11 @@ namespace UnitySampleAssets.Vehicles.Car {
 				}
 				store1 (myitem);
 			} else {
-				tempstring = PlayerPrefs.GetString ("st_" + myitem.ToString (), "000");
+				progress = PlayerPrefs.GetString ("st_" + myitem.ToString (), "000");
 				// Replaces the one digit for that slot. The store hides the buy control at the
 				// slot maximum, which is at most 9.
-				tempstring = tempstring.Remove (ind - 1, 1).Insert (ind - 1, (int.Parse (tempstring.ToCharArray () [ind - 1].ToString ()) + 1).ToString ());
-				PlayerPrefs.SetString ("st_" + myitem.ToString (), tempstring);
+				progress = progress.Remove (ind - 1, 1).Insert (ind - 1, (int.Parse (progress.ToCharArray () [ind - 1].ToString ()) + 1).ToString ());
+				PlayerPrefs.SetString ("st_" + myitem.ToString (), progress);
 				store1 (myitem);
 			}
 		}
@@ -306,7 +306,7 @@ namespace UnitySampleAssets.Vehicles.Car {
 		GameObject roads;
 		managerSc myMan;
 		int myitem = -9;
-		void forper(){
+		void hideTransition(){
 			emt2.SetActive (false);
 		}
 		public void handle(string mys){
@@ -315,7 +315,7 @@ namespace UnitySampleAssets.Vehicles.Car {
 				emt2.SetActive (true);
 				emt2.GetComponent<EMTransition> ().Play ();
 				// The second transition is hidden 0.75 s after it starts playing.
-				Invoke ("forper", 0.75f);
+				Invoke ("hideTransition", 0.75f);
 				roads.SetActive (false);
 				men2.localScale = Vector3.one;
 				men1.localScale = Vector3.zero;
