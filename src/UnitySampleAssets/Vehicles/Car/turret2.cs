@@ -93,7 +93,7 @@ namespace UnitySampleAssets.Vehicles.Car
 		}else{
 			bu=carpool.Spawn(bullpre,transform.GetChild(0).position+(Vector3.up*.6f),transform.rotation);
 		}
-			bu.GetComponent<Rigidbody>().AddForce(25000f*(transform.TransformDirection(0,0,1))*1);
+			bu.GetComponent<Rigidbody>().AddForce(25000f*(transform.TransformDirection(0,0,1)));
 			// This tag differs from the "bullet" tag used by turretscript.
 			bu.tag="bullet2";
 			bu.GetComponent<bulletsc>().ig=transform.root;

@@ -76,7 +76,7 @@ namespace UnitySampleAssets.Vehicles.Car
 			// Spawns the bullet one unit above the muzzle.
 			FForce.y++;
 			bu=carpool.Spawn(bullpre,FForce,transform.rotation);
-			FForce=(25000f*(transform.TransformDirection(0,0,1))*1);
+			FForce=(25000f*(transform.TransformDirection(0,0,1)));
 			bu.tag="bullet";
 			bu.GetComponent<Rigidbody>().AddForce(FForce);
 			bu.GetComponent<bulletsc>().ig=transform.root;
