@@ -55,7 +55,7 @@ parExplo1=particlepool.prefabs["CFX2_WWExplosion NoTrail"];
             if(!doonce)return;
             doonce=false;
 
-            kk=particlepool.Spawn( parExplo1,transform.position+ Vector3.up*0, Quaternion.identity);
+            kk=particlepool.Spawn( parExplo1,transform.position, Quaternion.identity);
             SoundManager.PlaySFX(kk.gameObject, SoundManager.LoadFromGroup("explo"));
 
             carpool.Despawn(transform);//send back to pool
