@@ -27,13 +27,13 @@ parExplo1=particlepool.prefabs["CFX2_WWExplosion NoTrail"];
  didSta=true;
             carpool=PoolManager.Pools["Cars"];
             mycol=GetComponent<SphereCollider>();
-            myman=FindObjectOfType<managerSc>();
+            myMan=FindObjectOfType<managerSc>();
 
 
         }
 
-        managerSc myman;
-        Transform kk;
+        managerSc myMan;
+        Transform explosion;
 
 
         float mag;
@@ -55,8 +55,8 @@ parExplo1=particlepool.prefabs["CFX2_WWExplosion NoTrail"];
             if(!doonce)return;
             doonce=false;
 
-            kk=particlepool.Spawn( parExplo1,transform.position, Quaternion.identity);
-            SoundManager.PlaySFX(kk.gameObject, SoundManager.LoadFromGroup("explo"));
+            explosion=particlepool.Spawn( parExplo1,transform.position, Quaternion.identity);
+            SoundManager.PlaySFX(explosion.gameObject, SoundManager.LoadFromGroup("explo"));
 
             carpool.Despawn(transform);//send back to pool
 
@@ -137,7 +137,7 @@ GetComponent<Rigidbody>().angularVelocity=Vector3.zero;
 if(col.transform.root.CompareTag("Player"))
 {
     // The player is never hit by objects tagged bullet, or in ghost mode.
-    if(CompareTag("bullet") || myman.isGhost)return;
+    if(CompareTag("bullet") || myMan.isGhost)return;
 
 
 
