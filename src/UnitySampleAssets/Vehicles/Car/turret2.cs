@@ -10,7 +10,7 @@ namespace UnitySampleAssets.Vehicles.Car
 		bool didsta=false;
 		public bool onsite=false;
 		managerSc myMan;
-		Transform t2;
+		Transform player;
 		SpawnPool parpool;
 		Transform rect2;
 		Transform target;
@@ -24,7 +24,7 @@ namespace UnitySampleAssets.Vehicles.Car
 		int cc;
 
 
-		float myrr;
+		float lead;
 		/// <summary>
 		/// didsta makes Start run once, whether Unity or the delayed call from Awake reaches it
 		/// first.
@@ -42,7 +42,7 @@ namespace UnitySampleAssets.Vehicles.Car
 		rect2=parpool.prefabs["reticle"];
 
 		target=GameObject.FindGameObjectWithTag("Player").transform;
-		t2=target;
+		player=target;
 		// Onsite turrets start firing here every 1.4 to 1.6 s. Other turrets start firing in
 		// OnSpawned.
 		if(onsite){
@@ -82,9 +82,9 @@ namespace UnitySampleAssets.Vehicles.Car
 			}
 		// Leads the target by up to 0.75 s of its velocity. The reticle below marks the same
 		// predicted point.
-		myrr=Random.Range(0f,.75f);
+		lead=Random.Range(0f,.75f);
 			if(!myMan.isDecoy){
-			transform.LookAt(target.position+(target.GetComponent<Rigidbody>().velocity*myrr));	
+			transform.LookAt(target.position+(target.GetComponent<Rigidbody>().velocity*lead));	
 			}
 		if(onsite){
 		    // Onsite turrets spawn bullets below the muzzle; the others spawn them above it.
@@ -98,7 +98,7 @@ namespace UnitySampleAssets.Vehicles.Car
 			bu.tag="bullet2";
 			bu.GetComponent<bulletsc>().ig=transform.root;
 			if(!myMan.isDecoy){
-				parpool.Spawn(rect2,((target.position+Vector3.up*.3f)+(target.GetComponent<Rigidbody>().velocity*myrr)),Quaternion.identity);
+				parpool.Spawn(rect2,((target.position+Vector3.up*.3f)+(target.GetComponent<Rigidbody>().velocity*lead)),Quaternion.identity);
 			}else{
 				parpool.Spawn(rect2,((target.position+Vector3.up*.3f)),Quaternion.identity);
 			}
@@ -109,7 +109,7 @@ namespace UnitySampleAssets.Vehicles.Car
 			if(myMan.isDecoy){
 				target=GameObject.FindGameObjectWithTag("Decoy").transform;
 			}else{
-			target=t2;
+			target=player;
 			}
 		}
 
