@@ -16,8 +16,8 @@ namespace UnitySampleAssets.Vehicles.Car
 		Transform bu;
 		Vector3 FForce;
 		GameObject[] jects;
-		int myc;
-		int cc;
+		int nearest;
+		int ind;
 
 		void Start () {
 			myMan=FindObjectOfType<managerSc>();
@@ -85,23 +85,23 @@ namespace UnitySampleAssets.Vehicles.Car
         
 		/// <summary>
 		/// Once a second, picks the nearest "Dangerous" object that is not dead; every such object
-		/// needs a player_collision. myc stays -9 when none qualifies, and the old target is kept.
+		/// needs a player_collision. nearest stays -9 when none qualifies, and the old target is kept.
 		/// </summary>
 		void setT(){
 			
 			if(!gameObject.activeSelf){return;}
-			cc=0;
+			ind=0;
 			jects=GameObject.FindGameObjectsWithTag("Dangerous");
 			dist=99999f;
-			myc=-9;
+			nearest=-9;
 			foreach (var item in jects) {
 				if(dist>Vector3.Distance(item.transform.position,transform.position) && !item.GetComponent<player_collision>().isDead){
-					myc=cc;
+					nearest=ind;
 					dist=Vector3.Distance(item.transform.position,transform.position);
 				}
-				cc+=1;
+				ind+=1;
 			}
-			if(myc>=0){target=jects[myc].transform;}
+			if(nearest>=0){target=jects[nearest].transform;}
 		}
 
 		void Update () {
