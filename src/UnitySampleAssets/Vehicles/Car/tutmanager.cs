@@ -507,7 +507,6 @@ namespace UnitySampleAssets.Vehicles.Car
             // otherwise keep shrinking the physics step.
             Time.fixedDeltaTime = Time.timeScale / 50f;
             FindObjectOfType<FollowTarget>().offset = FindObjectOfType<FollowTarget>().offset2;
-            GameObject.Find("EventSystem");
 
             if (nacar.GetComponent<CarController>().loop)
             {
