@@ -476,11 +476,11 @@ public partial class menuman : MonoBehaviour {
 		myMan.mytar = float.Parse (scoreVals[Mathf.Max (0, findMe - 1)]) / 1000f;
 		PlayerPrefs.SetFloat ("myFBtar", float.Parse (scoreVals[Mathf.Max (0, findMe - 1)]) / 1000f);
 
-		Transform ttt2 = GameObject.Find ("ImageLB").transform;
+		Transform board = GameObject.Find ("ImageLB").transform;
 		if (findMe < _friendCount) {
-			ttt2.GetChild (1).GetChild (0).GetComponent<Text> ().text = (findMe + 1).ToString ();
+			board.GetChild (1).GetChild (0).GetComponent<Text> ().text = (findMe + 1).ToString ();
 		} else {
-			ttt2.GetChild (1).GetChild (0).GetComponent<Text> ().text = "";
+			board.GetChild (1).GetChild (0).GetComponent<Text> ().text = "";
 		}
 
 		TimeSpan t;
@@ -489,16 +489,16 @@ public partial class menuman : MonoBehaviour {
 		// The player's own name and score are shown only when he is in the list.
 		if (findMe < _friendCount) {
 			PlayerPrefs.SetString ("myFBName", scoreNames [findMe]);
-			ttt2.GetChild (1).GetChild (1).GetComponent<Text> ().text = scoreNames [findMe];
+			board.GetChild (1).GetChild (1).GetComponent<Text> ().text = scoreNames [findMe];
 			// The score is in thousandths of a second: 83456 gives "01:23.456". Only the minutes,
 			// seconds and milliseconds parts are shown.
 			t = TimeSpan.FromSeconds(float.Parse(scoreVals[findMe]) / 1000f);
-			millisec = Mathf.FloorToInt(t.Milliseconds);
+			millisec = t.Milliseconds;
 			answer = string.Format("{0:D2}:{1:D2}.{2:D3}", 
 				t.Minutes, 
 				t.Seconds, 
 				millisec);
-			ttt2.GetChild (1).GetChild (2).GetComponent<Text> ().text = answer;
+			board.GetChild (1).GetChild (2).GetComponent<Text> ().text = answer;
 		}
 	
 		// The label pairs max(1, findMe) with the entry above, which is that entry's 1-based rank.
@@ -514,18 +514,18 @@ public partial class menuman : MonoBehaviour {
 		// own row.
 		for (int i = 0; i < Mathf.Min (_friendCount, 10) ; ++i) {
 			t = TimeSpan.FromSeconds(float.Parse(scoreVals[i]) / 1000f);
-			millisec = Mathf.FloorToInt(t.Milliseconds);
+			millisec = t.Milliseconds;
 			answer = string.Format("{0:D2}:{1:D2}.{2:D3}", 
 				t.Minutes, 
 				t.Seconds, 
 				millisec);
-			ttt2.GetChild (2 + i).GetChild (0).GetComponent<Text> ().text = (i + 1).ToString () + "";
-			ttt2.GetChild (2 + i).GetChild (1).GetComponent<Text> ().text = scoreNames [i];
-			ttt2.GetChild (2 + i).GetChild (2).GetComponent<Text> ().text = answer;
+			board.GetChild (2 + i).GetChild (0).GetComponent<Text> ().text = (i + 1).ToString () + "";
+			board.GetChild (2 + i).GetChild (1).GetComponent<Text> ().text = scoreNames [i];
+			board.GetChild (2 + i).GetChild (2).GetComponent<Text> ().text = answer;
 			if (i == findMe) {
-				ttt2.GetChild (2 + i).GetChild (0).GetComponent<Text> ().color = Color.white;
-				ttt2.GetChild (2 + i).GetChild (1).GetComponent<Text> ().color = Color.white;
-				ttt2.GetChild (2 + i).GetChild (2).GetComponent<Text> ().color = Color.white;
+				board.GetChild (2 + i).GetChild (0).GetComponent<Text> ().color = Color.white;
+				board.GetChild (2 + i).GetChild (1).GetComponent<Text> ().color = Color.white;
+				board.GetChild (2 + i).GetChild (2).GetComponent<Text> ().color = Color.white;
 			}		
 		}
 		MNP.HidePreloader ();

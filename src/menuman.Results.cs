@@ -107,7 +107,7 @@ public partial class menuman : MonoBehaviour {
 		}
 		if(GameObject.Find("replayscreen")!=null)
 		{
-			GameObject.Find("replayscreen").GetComponent<RectTransform>().localPosition=Vector3.up*0f;
+			GameObject.Find("replayscreen").GetComponent<RectTransform>().localPosition=Vector3.zero;
 		}
 		Camera.main.GetComponent<CameraFilterPack_TV_WideScreenHorizontal>().enabled=false;
 		Camera.main.GetComponent<CameraFilterPack_Vision_Blood_Fast>().enabled=false;

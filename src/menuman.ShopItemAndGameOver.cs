@@ -96,7 +96,7 @@ public partial class menuman : MonoBehaviour {
 				}
 				flagunlocked = PlayerPrefs.GetString ("myflags");
 			}
-			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("flags").FindChild ("flagger").GetComponent<Image> ().sprite = Resources.Load<Sprite> ( "flags/" + "flags" + find.ToString());
+			GameObject.Find ("sto2").transform.GetChild (0).FindChild ("flags").FindChild ("flagger").GetComponent<Image> ().sprite = Resources.Load<Sprite> ( "flags/flags" + find.ToString());
 		}
 		else if (j == 21) {
 			key = "brain_lev";
@@ -385,26 +385,26 @@ public partial class menuman : MonoBehaviour {
 		SteamMan.UploadScore (total, 1);
 		SteamMan.UploadScore (PlayerPrefs.GetInt ("zombs"), 2);
 		SteamMan.UploadScore (1, 3);
-		bool yn;
+		bool achieved;
 		// Steam achievements are skipped on Oculus, but the leaderboard uploads still run.
 		if (!SteamMan.isOculus) {
 			if (myMan.curlev > 1) {
 				// Each achievement is read first and set only if not yet earned. Nothing is kept
 				// until StoreStats at the end.
-				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_0", out yn);
-				if (!yn) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_0", out achieved);
+				if (!achieved) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_0");
 				}
 			}
 			if (myMan.curlev > 2) {
-				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_1", out yn);
-				if (!yn) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_1", out achieved);
+				if (!achieved) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_1");
 				}
 			}
 			if (myMan.escaped) {
-				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_2", out yn);
-				if (!yn) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_2", out achieved);
+				if (!achieved) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_2");
 				}
 			}
@@ -415,8 +415,8 @@ public partial class menuman : MonoBehaviour {
 				}
 			}
 			if (tutsDone == 12) {
-				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_11", out yn);
-				if (!yn) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_11", out achieved);
+				if (!achieved) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_11");
 				}
 			}
@@ -429,44 +429,44 @@ public partial class menuman : MonoBehaviour {
 		SteamMan.UploadScore (escapes, 4);
 		if (!SteamMan.isOculus) {
 			if (escapes == skinlen) {
-				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_3", out yn);
-				if (!yn) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_3", out achieved);
+				if (!achieved) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_3");
 				}
 			}
 			if (PlayerPrefs.GetInt ("unlockedpp", 1) > 1) {
-				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_4", out yn);
-				if (!yn) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_4", out achieved);
+				if (!achieved) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_4");
 				}
 			}
 			if (PlayerPrefs.GetInt ("unlockedpp", 1) >= skinlen) {
-				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_5", out yn);
-				if (!yn) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_5", out achieved);
+				if (!achieved) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_5");
 				}
 			}
 			if (PlayerPrefs.GetInt ("mission_lev", 1) > 17) {
-				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_6", out yn);
-				if (!yn) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_6", out achieved);
+				if (!achieved) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_6");
 				}
 			}
 			if (overts > 60000) {
-				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_7", out yn);
-				if (!yn) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_7", out achieved);
+				if (!achieved) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_7");
 				}
 			}
 			if (overts > 300000) {
-				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_8", out yn);
-				if (!yn) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_8", out achieved);
+				if (!achieved) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_8");
 				}
 			}
 			if (totmon > 100000) {
-				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_9", out yn);
-				if (!yn) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_9", out achieved);
+				if (!achieved) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_9");
 				}
 			}
@@ -474,21 +474,21 @@ public partial class menuman : MonoBehaviour {
 			// Counts achievements 1_0 to 1_9 in order and stops at the first one missing. Ones set
 			// earlier in this call already count.
 			for (int i = 0; i < 10; ++i) {
-				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_" + i.ToString (), out yn);
-				if (yn) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_" + i.ToString (), out achieved);
+				if (achieved) {
 					earned++;
 				} else {
 					break;
 				}
 			}
-			Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_11", out yn);
-			if (yn) {
+			Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_11", out achieved);
+			if (achieved) {
 				earned++;
 			}
 			// 10 in a row plus 1_11 makes 11, which unlocks 1_10.
 			if (earned == 11) {
-				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_10", out yn);
-				if (!yn) {
+				Steamworks.SteamUserStats.GetAchievement ("NEW_ACHIEVEMENT_1_10", out achieved);
+				if (!achieved) {
 					Steamworks.SteamUserStats.SetAchievement ("NEW_ACHIEVEMENT_1_10");
 				}
 			}

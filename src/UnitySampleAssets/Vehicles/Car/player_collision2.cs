@@ -65,7 +65,7 @@ namespace UnitySampleAssets.Vehicles.Car
 		    // once.
 		    cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
 		    cmesh=cube.GetComponent<MeshFilter> ().mesh;
-		    Object.Destroy (cube.gameObject);
+		    Object.Destroy (cube);
 		    mymen = GameObject.FindObjectOfType<menuman> ();
 			
 			if (tag == "Player") {
