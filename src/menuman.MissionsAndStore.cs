@@ -30,7 +30,7 @@ public partial class menuman : MonoBehaviour
 		this.artext = new string[3];
 		this.trtext = new string[3];
 		this.entext = new string[3];
-		GameObject.Find("LEVELind").GetComponent<Text>().text = this.misslev.ToString() + string.Empty;
+		GameObject.Find("LEVELind").GetComponent<Text>().text = this.misslev.ToString();
 		if (this.misslev == 1)
 		{
 			this.artext[0] = "حطم 5 سيارات شرطة";

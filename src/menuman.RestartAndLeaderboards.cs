@@ -519,7 +519,7 @@ public partial class menuman : MonoBehaviour {
 				t.Minutes, 
 				t.Seconds, 
 				millisec);
-			board.GetChild (2 + i).GetChild (0).GetComponent<Text> ().text = (i + 1).ToString () + "";
+			board.GetChild (2 + i).GetChild (0).GetComponent<Text> ().text = (i + 1).ToString ();
 			board.GetChild (2 + i).GetChild (1).GetComponent<Text> ().text = scoreNames [i];
 			board.GetChild (2 + i).GetChild (2).GetComponent<Text> ().text = answer;
 			if (i == findMe) {
